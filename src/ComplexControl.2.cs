@@ -16,6 +16,13 @@ public partial class ComplexControl : Script
 
     }
 
+    private void GameGlobalCheckForInput()
+    {// The script host raises Tick every frame and KeyUp on each key
+
+        Tick += OnTick;
+        KeyUp += OnKeyUp;
+    }
+
     private static void GameGlobalAgentGearRoll()
     {// A... Squad! Assemble!
 

@@ -91,7 +91,7 @@ static void GameGlobalPedAppearanceMP(bool isplayer, string CharacterGender, int
         }
 
 
-        static void GameGlobalDrawUIText(string textMessage, float posX, float posY, float scaleX, float scaleY, bool centerText, int fontType)
+        static void GameGlobalDrawUIText(string textMessage, float posX, float posY, float scaleX, float scaleY, bool centerText = false, int fontType = 4)
         {
             Function.Call(Hash.SET_TEXT_FONT, fontType);
             Function.Call(Hash.SET_TEXT_SCALE, scaleX, scaleY);
@@ -101,6 +101,49 @@ static void GameGlobalPedAppearanceMP(bool isplayer, string CharacterGender, int
             Function.Call(Hash.BEGIN_TEXT_COMMAND_DISPLAY_TEXT, "STRING");
             Function.Call(Hash.ADD_TEXT_COMPONENT_SUBSTRING_PLAYER_NAME, textMessage);
             Function.Call(Hash.END_TEXT_COMMAND_DISPLAY_TEXT,  posX,  posY);
+        }
+
+        static void GameGlobalMessage(string textMessage)
+        {
+            //shown by OnTick_UI while the display time runs down
+            SSmessage = textMessage;
+            SSmessageDisplayTime = 120f;
+        }
+
+        static void GameGlobalActiveStatus(string statusText, int specialIndex)
+        {
+            //drawn above the special's slot of the HUD
+            float[] slotPosX = { 0f, 0.855f, 0.904f, 0.954f };
+            GameGlobalDrawUIText(statusText, slotPosX[SSL_Specials.IndexOf(specialIndex)], 0.81f, 0.3f, 0.3f, true, 4);
+        }
+
+        static void GameGlobalStartPTFX(string ptfxName)
+        {
+            Function.Call(Hash.REQUEST_NAMED_PTFX_ASSET, "scr_rcbarry2");
+            while (!Function.Call<bool>(Hash.HAS_NAMED_PTFX_ASSET_LOADED, "scr_rcbarry2")) Script.Wait(0);
+            Function.Call(Hash._SET_PTFX_ASSET_NEXT_CALL, "scr_rcbarry2");
+
+            switch (ptfxName)
+            {
+                case "Teleport":
+                    Function.Call(Hash.START_PARTICLE_FX_NON_LOOPED_ON_ENTITY, "scr_clown_appears", Game.Player.Character, 0f, 0f, -0.5f, 0f, 0f, 0f, 1.0f, false, false, false);
+                    break;
+                case "TeleportVehicle":
+                    Function.Call(Hash.START_PARTICLE_FX_NON_LOOPED_ON_ENTITY, "scr_clown_appears", SSplayerCar, 0f, 0f, 0f, 0f, 0f, 0f, 2.0f, false, false, false);
+                    break;
+                case "Clean":
+                    Function.Call(Hash.START_PARTICLE_FX_NON_LOOPED_ON_ENTITY, "scr_clown_death", Game.Player.Character, 0f, 0f, 0f, 0f, 0f, 0f, 0.6f, false, false, false);
+                    break;
+                case "TargetedPed":
+                    Function.Call(Hash.START_PARTICLE_FX_NON_LOOPED_ON_ENTITY, "scr_clown_appears", TargetedPed, 0f, 0f, 0f, 0f, 0f, 0f, 0.8f, false, false, false);
+                    break;
+                case "E-Nova":
+                    Function.Call(Hash.START_PARTICLE_FX_NON_LOOPED_AT_COORD, "scr_clown_bul", ENova.X, ENova.Y, ENova.Z, 0f, 0f, 0f, 1.0f, false, false, false);
+                    break;
+                case "Test":
+                    Function.Call(Hash.START_PARTICLE_FX_NON_LOOPED_AT_COORD, "scr_exp_clown", Game.Player.Character.Position.X, Game.Player.Character.Position.Y, Game.Player.Character.Position.Z, 0f, 0f, 0f, 2.0f, false, false, false);
+                    break;
+            }
         }
 
         static void GameGlobalCreateObjectiveBlip(string Name)

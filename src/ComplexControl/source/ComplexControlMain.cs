@@ -345,4 +345,15 @@ public partial class ComplexControl : Script {
         Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, new InputArgument[] {5, GetHash("PLAYER"), GetHash("COUGAR")});
         Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, new InputArgument[] {5, GetHash("PLAYER"), GetHash("SHARK")});
     }
+    private static void GlobalUIWakeup() { //UI FOLDERS
+        SoundFileLocation = Path.GetFullPath(@".\THEAETIK\ComplexControl\Sounds\");
+    }
+    private static void GlobalPlaySound(string SoundName) { //CUSTOM SOUNDS
+        if(GlobalSave[53] == 1) { return; } //MUTE CUSTOM SOUNDS
+        SoundPlayer CustomSound = new SoundPlayer(SoundFileLocation + SoundName + ".wav");
+        CustomSound.Play();
+    }
+    private static int GetHash(string HashName) { //GAME HASH
+        return Function.Call<int>(Hash.GET_HASH_KEY, HashName);
+    }
 }
