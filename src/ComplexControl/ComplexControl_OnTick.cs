@@ -101,14 +101,14 @@ public partial class ComplexControl : Script{
 					if(GTA.Game.Player.IsInvincible || GTA.Game.Player.Character.IsInvincible){
 						Username = "NAUGHTY BOY";
 						UI.Notify("NAUGHTY BOY DETECTED!");
-						using(StreamWriter writer = new StreamWriter(".\\SYVEVIO\\ComplexControl\\Username.txt"))
+						using(StreamWriter writer = new StreamWriter(".\\THEAETIK\\ComplexControl\\Username.txt"))
 						{
 							writer.WriteLine(Username);
 							writer.Close();
 						}					
 					}else if(Username == "NAUGHTY BOY"){
 						Username = "USER";
-						using(StreamWriter writer = new StreamWriter(".\\SYVEVIO\\ComplexControl\\Username.txt"))
+						using(StreamWriter writer = new StreamWriter(".\\THEAETIK\\ComplexControl\\Username.txt"))
 						{
 							writer.WriteLine(Username);
 							writer.Close();
