@@ -566,4 +566,102 @@ public partial class ComplexControl : Script
 			}
 		}
 	}
+	private static void GameGlobalBlinkTeleport()
+	{
+		if (SSenergyChargesAvailable <= 0)
+		{
+			GlobalPlaySound("UINo");
+			GameGlobalMessage("NO ENERGY AVAILABLE");
+			return;
+		}
+		float blinkReach = blink_range * SSblinkReachMULT;
+		RaycastResult blinkray = World.Raycast(GameplayCamera.Position, GameplayCamera.Direction, blinkReach, IntersectOptions.Map, Game.Player.Character);
+		Vector3 blinkLOC = GameplayCamera.Position + GameplayCamera.Direction * blinkReach;
+		if (blinkray.DitHitAnything)
+		{
+			blinkLOC = blinkray.HitCoords;
+		}
+		RaycastResult groundray = World.Raycast(blinkLOC + new Vector3(0, 0, 2), new Vector3(0, 0, -90), 99999, IntersectOptions.Map);
+		if (groundray.HitCoords.Z < 1)
+		{
+			GlobalPlaySound("UINo");
+			GameGlobalMessage("NO SURFACE TARGET");
+			return;
+		}
+		RecallLOC = Game.Player.Character.Position;
+		SSenergyChargesAvailable -= 1;
+		if (!Game.Player.Character.IsInVehicle() && SSplayerCar.IsDriveable && SSplayerCar.IsInRangeOf(groundray.HitCoords, 4.0f))
+		{// blink into the personal vehicle
+			Function.Call(Hash.SET_PED_INTO_VEHICLE, Game.Player.Character, SSplayerCar, -1);
+			if (GlobalSave[52] == 1)
+			{
+				SSplayerCar.Speed += 20f;
+			}
+			GameGlobalStartPTFX("TeleportVehicle");
+		}
+		else
+		{
+			Game.Player.Character.Position = groundray.HitCoords;
+			GameGlobalStartPTFX("Teleport");
+		}
+		BlinkAIIgnore = BlinkAIIgnoreTime;
+		SSblinkIgnoreTime = BlinkAIIgnoreTime;
+		TEKPHOBIA_JustBlinked = true;
+		if (mantra_available)
+		{
+			Game.Player.Character.Health += 30;
+		}
+		GlobalPlaySound("Woosh");
+		Function.Call(Hash._START_SCREEN_EFFECT, "DrugsMichaelAliensFightOut", 150, false);
+	}
+	private static void GameGlobalInstantEnterLeaveVehicle()
+	{
+		if (SSvehicleLockDelay > 0 || AirVehicleActive)
+		{
+			GlobalPlaySound("UIAccept");
+			return;
+		}
+		SSvehicleLockDelay = 60f;
+		if (Game.Player.Character.IsInVehicle(SSplayerCar))
+		{
+			Game.Player.Character.Position = SSplayerCar.Position - SSplayerCar.RightVector * 2.0f;
+		}
+		else if (SSplayerCar.Exists() && SSplayerCar.IsDriveable)
+		{
+			Function.Call(Hash.SET_PED_INTO_VEHICLE, Game.Player.Character, SSplayerCar, -1);
+		}
+		else
+		{
+			GlobalPlaySound("UINo");
+			GameGlobalMessage("VEHICLE UNAVAILABLE");
+			return;
+		}
+		GlobalPlaySound("Woosh");
+	}
+	private static void GameGlobalDespawnAirVehicle()
+	{
+		if (!AirVehicleActive)
+		{
+			return;
+		}
+		switch (FlyingVehicleType)
+		{
+			case 1:
+				Hydra.Delete();
+				Hydra = null;
+				Function.Call(Hash.SET_EVERYONE_IGNORE_PLAYER, Game.Player, false);
+				break;
+			case 2:
+				Havok.Delete();
+				Havok = null;
+				break;
+		}
+		AirVehicleActive = false;
+		AirVehicleTimer = 0;
+		SSagentkitMessageTimer = 0;
+		Game.Player.Character.CanSwitchWeapons = false;
+		Function.Call(Hash.SET_PED_INTO_VEHICLE, Game.Player.Character, SSplayerCar, -1);
+		GameGlobalStartPTFX("TeleportVehicle");
+		GlobalPlaySound("Woosh");
+	}
 }

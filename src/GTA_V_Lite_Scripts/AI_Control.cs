@@ -610,4 +610,86 @@ private static void GameGlobalVehicleLibrary(int creationMode)
 		SSplayerCar.IsPersistent = true;
 		GameGlobalStartPTFX("TeleportVehicle");
 }
+
+//////////////////////////////////////////
+////////// HOSTILES AND ALLIES ///////////
+//////////////////////////////////////////
+
+private static void GameGlobalAIReactAndFlee(Ped FearedPed)
+{
+	FearedPed.Task.ClearAllImmediately();
+	FearedPed.Weapons.RemoveAll();
+	FearedPed.Task.FleeFrom(Game.Player.Character);
+	FearedPed.AlwaysKeepTask = true;
+}
+
+private static void GameGlobalRelocateNPC(Ped StrayPed)
+{
+	Vector3 RelocateLOC;
+	RaycastResult GroundRay;
+	int tries = 0;
+	do
+	{
+		RelocateLOC = SSmissionZoneCenter.Around(SSmissionZoneScale * (float)_random.NextDouble());
+		GroundRay = World.Raycast(new Vector3(RelocateLOC.X, RelocateLOC.Y, 1500f), new Vector3(0, 0, -90), 99999f, IntersectOptions.Map);
+		tries++;
+	}
+	while (GroundRay.HitCoords.Z < 1f && tries < 10);
+	StrayPed.Position = GroundRay.HitCoords;
+	StrayPed.Task.ClearAllImmediately();
+	StrayPed.Task.FightAgainstHatedTargets(99999);
+}
+
+private static void GameGlobalHostileCleanList(int HostileIndex)
+{
+	Ped DeadHostile = SSEnemyGroup[HostileIndex];
+	SSEnemyAmbientGroup.Remove(DeadHostile);
+	SSEnemyParatroopersGroup.Remove(DeadHostile);
+	SSEnemyGroupArrested.Remove(DeadHostile);
+	SSEnemyGroupSpecterElite.Remove(DeadHostile);
+	SSEnemyGroupRoadkillDrivers.Remove(DeadHostile);
+	SSenemyDriversGroup.Remove(DeadHostile);
+}
+
+private static void GameGlobalCoverSpawner(Vector3 CoverLOC, int CoverCount, float CoverSpread, bool CoverDynamic, bool CoverOnGround)
+{
+	string[] CoverModels = { "prop_barier_conc_02b", "prop_barier_conc_02c", "prop_jyard_block_01a", "prop_plas_barier_01a", "prop_mb_crate_01a", "prop_mb_crate_01a_set",
+		"prop_mb_crate_01b", "gr_prop_gr_rsply_crate04a", "gr_prop_gr_rsply_crate04b", "prop_mb_cargo_02a", "prop_mb_cargo_03a", "prop_mb_cargo_04a" };
+	for (int i = 0; i < CoverCount; i++)
+	{
+		Prop Cover = World.CreateProp(CoverModels[_random.Next(0, CoverModels.Length)], CoverLOC.Around(CoverSpread), CoverDynamic, CoverOnGround);
+		Cover.Heading = _random.Next(0, 361);
+		SSL_CreatedWorldProps.Add(Cover);
+	}
+}
+
+private static void GameGlobalAmplifierSpawn(Vector3 AmpLOC, int AmpType)
+{
+	RaycastResult GroundRay = World.Raycast(AmpLOC + new Vector3(0, 0, 2), new Vector3(0, 0, -90), 99999f, IntersectOptions.Map);
+	DataProp = World.CreateProp("hei_prop_hst_usb_drive", GroundRay.HitCoords + new Vector3(0, 0, 0.3f), false, false);
+	DataProp.IsPersistent = true;
+	DataPropTime = 600;
+	AmpSpawned = true;
+}
+
+private static void GameGlobalSpawnUnionPeds()
+{
+	Vector3 UnionLOC = Game.Player.Character.Position.Around(10f);
+	RaycastResult GroundRay = World.Raycast(new Vector3(UnionLOC.X, UnionLOC.Y, 1500f), new Vector3(0, 0, -90), 99999f, IntersectOptions.Map);
+	Ped UnionPed = World.CreatePed(SSplayerModel.Hash, GroundRay.HitCoords + new Vector3(0, 0, 70f));
+	UnionPed.RelationshipGroup = GetHash("PLAYER");
+	UnionPed.Weapons.Give(WeaponPrimaryHash, 999, true, true);
+	UnionPed.Task.ClearAllImmediately();
+	TaskSequence UnionTask = new TaskSequence();
+	UnionTask.AddTask.ParachuteTo(GroundRay.HitCoords);
+	UnionTask.AddTask.FightAgainstHatedTargets(999999f);
+	UnionTask.Close();
+	UnionPed.Task.PerformSequence(UnionTask);
+	UnionPed.AlwaysKeepTask = true;
+	UnionTask.Dispose();
+	UnionPed.AddBlip();
+	UnionPed.CurrentBlip.Color = BlipColor.White;
+	UnionPed.CurrentBlip.Scale = 0.6f;
+	CompanionGroup.Add(UnionPed);
+}
 }
