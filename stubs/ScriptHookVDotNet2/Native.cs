@@ -98,6 +98,10 @@ namespace GTA.Native
                 case Hash.TASK_WARP_PED_INTO_VEHICLE:
                     (a[0] as Ped)?.SeatIn(a[1] as Vehicle, I(a[2]));
                     return null;
+                case Hash.SET_PED_RELATIONSHIP_GROUP_HASH:
+                    Ped grouped = a[0] as Ped ?? World.Peds.FirstOrDefault(p => p.Handle == I(a[0]));
+                    if (grouped != null) grouped.RelationshipGroup = I(a[1]);
+                    return null;
                 case Hash.SET_PLAYER_MODEL:
                     if (a[0] is Player player) player.Character.Model = new Model(I(a[1]));
                     return null;
