@@ -11,7 +11,7 @@ namespace GTA
     public static class World
     {
         public const float GroundHeight = 10f;
-        const float Reach = 1.5f;
+        const float Reach = 0.75f;
 
         static int nextHandle;
         internal static readonly List<Ped> Peds = new List<Ped>();
