@@ -103,7 +103,9 @@ namespace GTA.Native
                     if (grouped != null) grouped.RelationshipGroup = I(a[1]);
                     return null;
                 case Hash.SET_PLAYER_MODEL:
-                    if (a[0] is Player player) player.Character.Model = new Model(I(a[1]));
+                    if (!(a[0] is Player player)) return null;
+                    player.Character.Model = new Model(I(a[1])); // the player's ped is a fresh one of that model
+                    player.Character.MaxHealth = player.Character.Health = 100;
                     return null;
                 case Hash.SET_TEXT_COLOUR:
                     pendingColour = Color.FromArgb(I(a[3]), I(a[0]), I(a[1]), I(a[2]));
