@@ -9,6 +9,16 @@ using GTA.Math;
 
 public static class Host
 {
+    // Without a sound card, Mono's SoundPlayer never returns: the mod's sounds then go to ALSA's null device.
+    static Host()
+    {
+        string cards = "/proc/asound/cards";
+        if (File.Exists(cards) && !File.ReadAllText(cards).Contains("no soundcards")) return;
+        string config = Path.Combine(Path.GetTempPath(), "complexcontrol-null-sound.conf");
+        File.WriteAllText(config, "pcm.!default { type null }\n");
+        Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", config);
+    }
+
     // Copies each shipped mod file to the Windows-style name the mod opens (".\SYVEVIO\ComplexControl\UI\MG.png").
     public static void LayOutGameFolder(string gameFolder)
     {
