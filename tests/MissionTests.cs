@@ -382,4 +382,13 @@ public class MissionTests
         Assert.Equal("1", game.Save[5]);
         Assert.Equal(int.Parse(before[8]) + 1, int.Parse(game.Save[8]));
     }
+
+    [Fact]
+    public void OnlyTheENovaAgentsPersonalVehicleIsInvincible()
+    {
+        Mission(27, 46, 6);
+        Assert.False(Player.CurrentVehicle.IsInvincible);
+        Mission(27, 46, 44);
+        Assert.True(Player.CurrentVehicle.IsInvincible);
+    }
 }

@@ -276,7 +276,7 @@ using GTA.Native;
 	private static bool prophet_available = false;
 	private static bool prophetShieldActive = false;
 	private static bool wingman_available = false;
-	private static bool enova_available = true;
+	private static bool enova_available = false;
 	private static float driver_refresh_timer = 10.0f;
 	
 	private static bool AgentClean	= true;
