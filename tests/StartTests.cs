@@ -20,17 +20,6 @@ public class StartTests
     static string TextAt(float x, float y)
         => Recorder.Texts.LastOrDefault(t => Math.Abs(t.X - x) < 0.0005f && Math.Abs(t.Y - y) < 0.0005f)?.Text;
 
-    // A new start in the same game folder. The folder's sounds are copied again; a sound the last start
-    // queued may still be reading one (Mono's SoundPlayer without an audio device), so wait for it.
-    static TestGame Restart(TestGame game)
-    {
-        for (int i = 0; ; i++)
-        {
-            try { return new TestGame(game.Folder); }
-            catch (IOException) when (i < 100) { Thread.Sleep(100); }
-        }
-    }
-
     static void Press(TestGame game, params Keys[] keys)
     {
         foreach (Keys key in keys) game.Key(key);
@@ -210,7 +199,7 @@ public class StartTests
         string[] written = game.Save;
         Assert.Equal(new[] { "1", "1", "1" }, new[] { written[49], written[51], written[53] });
 
-        var restarted = Restart(game);
+        var restarted = new TestGame(game.Folder);
         restarted.Activate();
         Assert.False(TestGame.ShowsTexture("Splash.png"));
         Assert.True(TestGame.ShowsTexture("selectiontab1.png"));
@@ -235,7 +224,7 @@ public class StartTests
         Assert.True(TestGame.Shows("9000 NETWORTH") && TestGame.Shows("42 KILLS") && TestGame.Shows("3 WINS"));
         Assert.Equal("9000", game.Save[14]);
 
-        var later = Restart(game);
+        var later = new TestGame(game.Folder);
         File.WriteAllLines(later.PathOf(AvatarFile), new[] { "8", "1", "2", "1", "3", "2", "5", "11", "12", "13", "7", "1", "500" });
         later.ToMenu();
         Press(later, Keys.Space);
@@ -258,7 +247,7 @@ public class StartTests
         Press(game, Keys.Space);
         Assert.True(TestGame.Shows("NAUGHTY BOY"));
 
-        var later = Restart(game);
+        var later = new TestGame(game.Folder);
         later.ToMenu();
         Assert.DoesNotContain("NAUGHTY BOY DETECTED!", Recorder.Notifications);
         Assert.True(TestGame.Shows("USER"));

@@ -14,11 +14,15 @@ public sealed class TestGame
     public readonly string Folder;
     public readonly ComplexControl Script;
 
+    // A restart passes the folder of an earlier start, already laid out.
     public TestGame(string folder = null)
     {
         Folder = folder ?? Path.Combine(Path.GetTempPath(), "cc-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(Folder);
-        Host.LayOutGameFolder(Folder);
+        if (folder == null)
+        {
+            Directory.CreateDirectory(Folder);
+            Host.LayOutGameFolder(Folder);
+        }
         Directory.SetCurrentDirectory(Folder);
         World.Reset();
         typeof(ComplexControl).TypeInitializer.Invoke(null, null);
