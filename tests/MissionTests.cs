@@ -238,6 +238,11 @@ public class MissionTests
         KillOne(game, rpg);
         game.Tick();
         Assert.Equal("400", Hud(ScoreX));
+        Prop amplifier = World.GetAllProps().Single(p => p.Model == new Model("hei_prop_hst_usb_drive"));   // an RPG carrier drops one
+        Assert.True(TestGame.ShowsTexture("daticon.png"));
+        Goto(amplifier.Position);
+        game.Tick(2);
+        Assert.True(TestGame.Shows("AMPLIFIER"));
 
         game.Tick(125);
         Assert.True(TestGame.Shows("+150 CCP"));
