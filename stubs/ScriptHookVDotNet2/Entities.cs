@@ -15,7 +15,6 @@ namespace GTA
         // Who damaged this entity and with what weapon hash (0 for explosions).
         internal readonly List<KeyValuePair<Ped, uint>> Damage = new List<KeyValuePair<Ped, uint>>();
         internal bool InWorld;
-        internal bool NoLongerNeeded;
 
         protected Entity(int handle) { Handle = handle; }
 
@@ -85,7 +84,7 @@ namespace GTA
             World.Remove(this);
         }
 
-        public void MarkAsNoLongerNeeded() => NoLongerNeeded = true;
+        public void MarkAsNoLongerNeeded() { }
 
         protected bool IsDeleted => deleted;
 
@@ -185,9 +184,6 @@ namespace GTA
 
     public sealed class Vehicle : Entity
     {
-        readonly Dictionary<VehicleMod, int> mods = new Dictionary<VehicleMod, int>();
-        readonly Dictionary<VehicleToggleMod, bool> toggleMods = new Dictionary<VehicleToggleMod, bool>();
-
         internal Vehicle(int handle) : base(handle) { }
 
         public float Speed { get; set; }
@@ -235,24 +231,16 @@ namespace GTA
             return ped;
         }
 
-        public void SetMod(VehicleMod mod, int index, bool variations) => mods[mod] = index;
-        public void ToggleMod(VehicleToggleMod mod, bool on) => toggleMods[mod] = on;
+        public void SetMod(VehicleMod mod, int index, bool variations) { }
+        public void ToggleMod(VehicleToggleMod mod, bool on) { }
     }
 
     public sealed class Prop : Entity
     {
-        internal Entity AttachedTo;
-        internal Vector3 AttachOffset;
-
         public Prop(int handle) : base(handle) { }
 
-        public void AttachTo(Ped ped, int bone, Vector3 offset, Vector3 rotation)
-        {
-            AttachedTo = ped;
-            AttachOffset = offset;
-        }
-
-        public void Detach() => AttachedTo = null;
+        public void AttachTo(Ped ped, int bone, Vector3 offset, Vector3 rotation) { }
+        public void Detach() { }
 
         public void ApplyForce(Vector3 direction) { }
         public void ApplyForce(Vector3 direction, Vector3 rotation, ForceType type) { }

@@ -65,7 +65,7 @@ namespace GTA
 
         public static Camera CreateCamera(Vector3 position, Vector3 rotation, float fov)
         {
-            var camera = new Camera(nextHandle++) { Position = position, Rotation = rotation, FieldOfView = fov };
+            var camera = new Camera { Position = position, Rotation = rotation };
             Cameras.Add(camera);
             return camera;
         }
@@ -222,25 +222,15 @@ namespace GTA
 
     public sealed class Camera
     {
-        internal Camera(int handle) { Handle = handle; }
-
-        internal int Handle { get; }
-        internal float FieldOfView;
-        internal Entity AttachedTo, PointedAt;
-        internal Vector3 AttachOffset;
+        internal Camera() { }
 
         public bool IsActive { get; set; }
         public float ShakeAmplitude { get; set; }
         public Vector3 Position { get; set; }
         public Vector3 Rotation { get; set; }
 
-        public void AttachTo(Vehicle vehicle, Vector3 offset)
-        {
-            AttachedTo = vehicle;
-            AttachOffset = offset;
-        }
-
-        public void PointAt(Vehicle vehicle) => PointedAt = vehicle;
+        public void AttachTo(Vehicle vehicle, Vector3 offset) { }
+        public void PointAt(Vehicle vehicle) { }
         public void InterpTo(Camera to, int duration, bool easePosition, bool easeRotation) { }
         public void Destroy() => World.Cameras.Remove(this);
     }
