@@ -198,7 +198,7 @@ public partial class ComplexControl : Script
             }
         }
 
-        using (Bitmap b = new Bitmap(".\\SYVEVIO\\ComplexControl\\UI\\MG.png")) //get rid of invalid navs in map
+        using (Bitmap b = new Bitmap(".\\THEAETIK\\ComplexControl\\UI\\MG.png")) //get rid of invalid navs in map
         {
             int x = 0;
             int y = 0;

@@ -208,7 +208,7 @@ public partial class ComplexControl : Script
                             if (SSEnemyGroup[h].CurrentBlip.Color == BlipColor.Orange3)
                             {
                                 var p = UI.WorldToScreen(SSEnemyGroup[h].Position + new Vector3(0f, 0f, .5f));
-                                UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\icon_elite.png", h, h, 40, p,
+                                UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\icon_elite.png", h, h, 40, p,
                                     new PointF(.5f, .5f),
                                     new Size(40, 40), 0, Color.White);
                             }
@@ -318,7 +318,7 @@ public partial class ComplexControl : Script
                                 Function.Call(Hash.DRAW_LIGHT_WITH_RANGE, SSEnemyGroup[k].Position.X, SSEnemyGroup[k].Position.Y,
                                     SSEnemyGroup[k].Position.Z + 1f, 255, 0, 0, 3.0f, 40f);
                                 var p = UI.WorldToScreen(SSEnemyGroup[k].Position + new Vector3(0f, 0f, .5f));
-                                UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\icon_shatter.png", k, k, 40, p,
+                                UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\icon_shatter.png", k, k, 40, p,
                                     new PointF(.5f, .5f),
                                     new Size(20, 20), 0, Color.White);
                             }
@@ -350,7 +350,7 @@ public partial class ComplexControl : Script
                             if (SSEnemyGroup[k].Position.DistanceTo2D(Game.Player.Character.Position) < 40f)
                             {
                                 var p = UI.WorldToScreen(SSEnemyGroup[k].Position + new Vector3(0f, 0f, .4f));
-                                UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\icon_pointer.png", k, k, 40, p,
+                                UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\icon_pointer.png", k, k, 40, p,
                                     new PointF(.5f, 1f),
                                     new Size(35, 35), 0, Color.White);
                             }
@@ -539,7 +539,7 @@ public partial class ComplexControl : Script
                                 55f);
 
                             var p = UI.WorldToScreen(ScavengerArmour.Position);
-                            UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\icon_scavenger.png", 1, 1, 40, p,
+                            UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\icon_scavenger.png", 1, 1, 40, p,
                                 new PointF(.5f, .5f),
                                 new Size(30, 30), 0, Color.White);
 

@@ -260,7 +260,7 @@ public class MissionTests
 
         game.Key(Keys.U);
         game.Tick(2);
-        Assert.True(TestGame.ShowsTexture("vict.png"));
+        Assert.True(TestGame.ShowsTexture(@".\THEAETIK\ComplexControl\UI\vict.png")); // in the one asset folder
         Assert.True(TestGame.ShowsTexture("RoyalNotif1.png"));
         game.Key(Keys.Return);
         Assert.Equal(specials, File.ReadAllLines(game.PathOf(Avatar)).Skip(7).Take(3).Select(int.Parse));

@@ -88,7 +88,7 @@ public partial class ComplexControl : Script
 			for (int i = 0; i < SSEnemyGroup.Count; i++)
 			{
 				Point Point_EnemyGroup = UI.WorldToScreen(SSEnemyGroup[i].Position);
-				UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\icon_rekon.png", i, i, 40, Point_EnemyGroup, new PointF(0.5f,0.5f), new Size(35,35), 0f, Color.White);
+				UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\icon_rekon.png", i, i, 40, Point_EnemyGroup, new PointF(0.5f,0.5f), new Size(35,35), 0f, Color.White);
 			}
 		}
 	}

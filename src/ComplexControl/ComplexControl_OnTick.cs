@@ -49,7 +49,7 @@ public partial class ComplexControl : Script{
 					Function.Call(Hash.SET_WEATHER_TYPE_NOW, "FOGGY");
 					Function.Call((Hash)0x643E26EA6E024D92, 0f);
 					
-					UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\UI_Intro.png", 25, 25, 1500, new Point(0, 0), new Size(1280,720), 0f, Color.White);
+					UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\UI_Intro.png", 25, 25, 1500, new Point(0, 0), new Size(1280,720), 0f, Color.White);
 					GlobalPlaySound("Intro2");
 					GlobalSwitch = 3;
 					
@@ -59,7 +59,7 @@ public partial class ComplexControl : Script{
 			case 3:
 				if(loopvar >= 90){
 					loopvar = 0;
-					UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\UI_Intro2.png", 26, 26, 1500, new Point(0, 0), new Size(1280,720), 0f, Color.White);
+					UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\UI_Intro2.png", 26, 26, 1500, new Point(0, 0), new Size(1280,720), 0f, Color.White);
 					GlobalSwitch =4;
 					
 					
@@ -314,7 +314,7 @@ public partial class ComplexControl : Script{
 			case 1:
 				
 				//Draw HUD & Stats
-				UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\vict.png", 1,1,40, new Point(0, 0), new PointF(0f, 0f), new Size(1280,720), 0f, Color.White);
+				UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\vict.png", 1,1,40, new Point(0, 0), new PointF(0f, 0f), new Size(1280,720), 0f, Color.White);
 				
 				Function.Call(Hash.DRAW_RECT, 0.50f, 0.5f, 1.0f, 1.0f, 5, 5, 5, 50);
 				Function.Call(Hash.SET_TEXT_COLOUR, 232, 232, 232, 255);
@@ -339,10 +339,10 @@ public partial class ComplexControl : Script{
 				if(SScurrentAgentSelection != 5 && RoyalAvatarPurchasedStatus == 0){
 					if(GlobalSave[3] >= RA_Cost){
 						if(RoyalAvatarOwned == false){
-							UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\RoyalNotif1.png", 1, 1, 40, new Point(1152, 665), new PointF(0.5f, 0.5f), new Size(209, 30), 0, System.Drawing.Color.White);
+							UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\RoyalNotif1.png", 1, 1, 40, new Point(1152, 665), new PointF(0.5f, 0.5f), new Size(209, 30), 0, System.Drawing.Color.White);
 						}else{ 
 							if(GlobalSave[3] >= RATrade_Cost){
-								UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\RoyalNotif3.png", 1,1,40, new Point(1152, 665), new PointF(0.5f, 0.5f), new Size(209, 30), 0, System.Drawing.Color.White);
+								UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\RoyalNotif3.png", 1,1,40, new Point(1152, 665), new PointF(0.5f, 0.5f), new Size(209, 30), 0, System.Drawing.Color.White);
 							}
 						};
 					}
@@ -352,10 +352,10 @@ public partial class ComplexControl : Script{
 					case 0:
 						break;
 					case 1:
-						UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\RoyalNotif2.png", 1,1,40, new Point(1152, 665), new PointF(0.5f, 0.5f), new Size(209, 30), 0, System.Drawing.Color.White);
+						UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\RoyalNotif2.png", 1,1,40, new Point(1152, 665), new PointF(0.5f, 0.5f), new Size(209, 30), 0, System.Drawing.Color.White);
 						break;
 					case 2:
-						UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\RoyalNotif2.png", 1,1,40, new Point(1152, 665), new PointF(0.5f, 0.5f), new Size(209, 30), 0, System.Drawing.Color.White);
+						UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\RoyalNotif2.png", 1,1,40, new Point(1152, 665), new PointF(0.5f, 0.5f), new Size(209, 30), 0, System.Drawing.Color.White);
 						GameGlobalDrawUIText("YOU GAIN " + TradeValue +" CCP FROM THE TRADE",0.82f, 0.85f, 0.5f, 0.5f, false, 4);
 						break;	
 				
@@ -420,24 +420,24 @@ public partial class ComplexControl : Script{
 
 						switch(SScurrentSelection){
 							case 1:
-								UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\Sheets\\Tutorial\\Avatars.png", 1, 1, 40, new Point(640, 344), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
+								UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\Sheets\\Tutorial\\Avatars.png", 1, 1, 40, new Point(640, 344), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
 								break;
 								
 							case 2:
-								UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\Sheets\\Tutorial\\Weapons.png", 1, 1, 40, new Point(640, 402), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
+								UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\Sheets\\Tutorial\\Weapons.png", 1, 1, 40, new Point(640, 402), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
 								break;
 								
 							case 3:
-								UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\Sheets\\Tutorial\\Vehicles.png", 1, 1, 40, new Point(640, 402), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
+								UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\Sheets\\Tutorial\\Vehicles.png", 1, 1, 40, new Point(640, 402), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
 								break;	
 
 							case 4:
-								UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\Sheets\\Tutorial\\Badges.png", 1, 1, 40, new Point(640, 402), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
+								UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\Sheets\\Tutorial\\Badges.png", 1, 1, 40, new Point(640, 402), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
 								break;
 							
 						}
 					}else{
-						UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\Sheets\\Tutorial\\Main.png", 1, 1, 40, new Point(640, 578), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
+						UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\Sheets\\Tutorial\\Main.png", 1, 1, 40, new Point(640, 578), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
 					}
 
 				}
@@ -450,7 +450,7 @@ public partial class ComplexControl : Script{
 			case 2:
 
 				
-				UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\Sheets\\Tutorial\\Phase.png", 1, 1, 40, new Point(640, 655), new PointF(0.5f, 0.5f), new Size(713, 111), 0, System.Drawing.Color.White);
+				UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\Sheets\\Tutorial\\Phase.png", 1, 1, 40, new Point(640, 655), new PointF(0.5f, 0.5f), new Size(713, 111), 0, System.Drawing.Color.White);
 				
 				if(GTA.Game.Player.Character.IsSittingInVehicle(SSplayerCar)){
 					SStutorialSteps = 3;
@@ -460,7 +460,7 @@ public partial class ComplexControl : Script{
 				break;
 			
 			case 3:
-				UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\Sheets\\Tutorial\\HQ.png", 1, 1, 40, new Point(640, 667), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
+				UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\Sheets\\Tutorial\\HQ.png", 1, 1, 40, new Point(640, 667), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
 				
 				if(SSmissionStatus == 1){
 					SStutorialSteps = 4;
@@ -474,7 +474,7 @@ public partial class ComplexControl : Script{
 				break;
 			
 			case 5:
-				UI.DrawTexture(".\\SYVEVIO\\ComplexControl\\UI\\Sheets\\Tutorial\\Score.png", 1, 1, 40, new Point(640, 667), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
+				UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\Sheets\\Tutorial\\Score.png", 1, 1, 40, new Point(640, 667), new PointF(0.5f, 0.5f), new Size(713, 76), 0, System.Drawing.Color.White);
 				break;
 		}
 	}

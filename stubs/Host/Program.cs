@@ -19,7 +19,7 @@ public static class Host
         Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", config);
     }
 
-    // Copies each shipped mod file to the Windows-style name the mod opens (".\SYVEVIO\ComplexControl\UI\MG.png").
+    // Copies each shipped mod file to the Windows-style name the mod opens (".\THEAETIK\ComplexControl\UI\MG.png").
     public static void LayOutGameFolder(string gameFolder)
     {
         string mod = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mod");
