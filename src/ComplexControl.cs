@@ -564,8 +564,8 @@ public partial class ComplexControl : Script
 
                 // Hostile Distrust
                 case 42:
-                    if (SSL_SpecialsTime[43] > 0f)
-                        SSL_SpecialsTime[43] -= SSfpsMultiplier;
+                    if (SSL_SpecialsTime[42] > 0f)
+                        SSL_SpecialsTime[42] -= SSfpsMultiplier;
 
                     break;
 
