@@ -335,6 +335,7 @@ public partial class ComplexControl : Script
 
         for (int i = 0; i < backupCount; i++)
         {
+            GameGlobalNewHostileSpawner(false);
             switch (backupType)
             {
                 case 1:
@@ -374,9 +375,11 @@ public partial class ComplexControl : Script
                     Wait(10);
                     Enemy.Task.FightAgainstHatedTargets(9999999f);
 
+                    GameGlobalNewHostileSpawner(false);
                     Enemy.CurrentBlip.Alpha = 0;
                     Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Car, 1);
 
+                    GameGlobalNewHostileSpawner(false);
                     Enemy.CurrentBlip.Alpha = 0;
                     Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Car, 2);
                     break;
