@@ -1,751 +1,680 @@
-using System.Drawing;
-using System.Media;
-using System.Security.Cryptography;
-using System.Windows.Forms;
 using GTA;
 using GTA.Math;
 using GTA.Native;
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Drawing;
 
 public partial class ComplexControl : Script
 {
-    private static void OnTick_GameGlobalSpecials()
-    {
-        for (int c = 1; c < 4; c++)
+    public ComplexControl()
+    {// Main
+
+        GameGlobalCheckForInput(); // Input!
+
+    }
+
+    private void GameGlobalCheckForInput()
+    {// The script host raises Tick every frame and KeyUp on each key
+
+        Tick += OnTick;
+        KeyUp += OnKeyUp;
+    }
+
+    private static void GameGlobalAgentGearRoll()
+    {// A... Squad! Assemble!
+
+        SSL_Character.Add(0);
+        for (int i = 0; i < 4; i++)
         {
-            var specialIndex = SSL_Specials[c];
+            Wait(10);
+            QIndex = _random.Next(1, SStotalAvatarCount + 1);
 
-            switch (specialIndex)
+            if (SSL_Character.Contains(QIndex))
             {
-                // Psyche
+                i--;
+                continue;
+            }
+
+            SSL_Character.Add(QIndex);
+        }
+
+        SSL_Name.Add(0);
+        for (int i = 0; i < 4; i++)
+        {
+            Wait(10);
+            QIndex = _random.Next(1, SSL_LastNames.Count);
+
+            if (SSL_Name.Contains(QIndex))
+            {
+                i--;
+                continue;
+            }
+
+            SSL_Name.Add(QIndex);
+        }
+
+        SSL_CodeName1.Add(0);
+        for (int i = 0; i < 4; i++)
+        {
+            Wait(10);
+            QIndex = _random.Next(1, SSL_CodeNames.Count);
+
+            if (SSL_CodeName1.Contains(QIndex))
+            {
+                i--;
+                continue;
+            }
+
+            SSL_CodeName1.Add(QIndex);
+        }
+
+        SSL_CodeName2.Add(0);
+        for (int i = 0; i < 4; i++)
+        {
+            Wait(10);
+            QIndex = _random.Next(1, SSL_CodeNames.Count);
+
+            if (SSL_CodeName2.Contains(QIndex))
+            {
+                i--;
+                continue;
+            }
+
+            SSL_CodeName2.Add(QIndex);
+        }
+
+        SSL_Vehicle.Add(0);
+        for (int i = 0; i < 4; i++)
+        {
+            Wait(10);
+            QIndex = _random.Next(1, 58);
+
+            SSL_Vehicle.Add(QIndex);
+        }
+
+        SSL_Spec1.Add(0);
+        for (int i = 0; i < 3; i++)
+        {
+            Wait(10);
+            QIndex = _random.Next(1, SStotalSpecialCount + 1);
+
+            if (SSL_Spec1.Contains(QIndex))
+            {
+                i--;
+                continue;
+            }
+
+            SSL_Spec1.Add(QIndex);
+        }
+
+        SSL_Spec2.Add(0);
+        for (int i = 0; i < 3; i++)
+        {
+            Wait(10);
+            QIndex = _random.Next(1, SStotalSpecialCount + 1);
+
+            if (SSL_Spec2.Contains(QIndex))
+            {
+                i--;
+                continue;
+            }
+
+            SSL_Spec2.Add(QIndex);
+        }
+
+        SSL_Spec3.Add(0);
+        for (int i = 0; i < 3; i++)
+        {
+            Wait(10);
+            QIndex = _random.Next(1, SStotalSpecialCount + 1);
+
+            if (SSL_Spec3.Contains(QIndex))
+            {
+                i--;
+                continue;
+            }
+
+            SSL_Spec3.Add(QIndex);
+        }
+
+        SSL_Spec4.Add(10);
+        for (int i = 0; i < 3; i++)
+        {
+            Wait(10);
+            QIndex = _random.Next(1, SStotalSpecialCount + 1);
+
+            if (SSL_Spec4.Contains(QIndex))
+            {
+                i--;
+                continue;
+            }
+
+            SSL_Spec4.Add(QIndex);
+        }
+
+        SSL_WeaponPrimary.Add(0);
+        for (int i = 0; i < 4; i++)
+        {
+            Wait(10);
+            SSL_WeaponPrimary.Add(_random.Next(1, 15));
+        }
+
+        SSL_WeaponAuxiliary.Add(0);
+        for (int i = 0; i < 4; i++)
+        {
+            Wait(10);
+            SSL_WeaponAuxiliary.Add(_random.Next(1, 9));
+        }
+
+        if (!RoyalAvatarOwned)
+        {
+            SSL_Character.Add(0);
+            SSL_Name.Add(0);
+            SSL_CodeName1.Add(0);
+            SSL_CodeName2.Add(0);
+            SSL_WeaponPrimary.Add(0);
+            SSL_WeaponAuxiliary.Add(0);
+            SSL_Vehicle.Add(0);
+            SSL_Spec5.Add(0);
+            SSL_Spec5.Add(0);
+            SSL_Spec5.Add(0);
+            SSL_Spec5.Add(0);
+        }
+    }
+
+    private static void GameGlobalCreateMission()
+    {// Mission Spawn and Start
+
+        Blip[] activeBlips = World.GetActiveBlips(); //Get rid of blips
+
+        for (int i = 0; i < activeBlips.Length; i++)
+        {
+            if (activeBlips[i] != SSplayerCarBlip)
+            {
+                activeBlips[i].Alpha = 0;
+            }
+        }
+
+        using (Bitmap b = new Bitmap(".\\THEAETIK\\ComplexControl\\UI\\MG.png")) //get rid of invalid navs in map
+        {
+            int x = 0;
+            int y = 0;
+
+            OutputArgument playerCarPos = null;
+            OutputArgument playerCarHeading = null;
+            bool found = false;
+
+            while (!found)
+            {
+                do
+                {
+                    Wait(2);
+
+                    x = _random.Next(2, 394);
+                    y = _random.Next(2, 478);
+
+                }
+                while (b.GetPixel(x, y) == Color.FromArgb(255, 0, 0, 0));
+
+                x *= 25;
+                x = x - 3900;
+                y *= 25;
+                y = y - 4000;
+
+                x = x + _random.Next(0, 25);
+                y = y + _random.Next(0, 25);
+
+                playerCarPos = new OutputArgument();
+                playerCarHeading = new OutputArgument();
+                int posCounter = 1;
+
+                Game.Player.Character.Position = new Vector3(x, y, 200);
+
+                Wait(3000);
+
+                do
+                {
+                    Game.Player.Character.Position = new Vector3(x, y, 200);
+
+                    RaycastResult hit = World.Raycast(new Vector3(Game.Player.Character.Position.X + 1, Game.Player.Character.Position.Y, 1000), new Vector3(0, 0, -90), 99999, IntersectOptions.Everything);
+
+                    Function.Call(Hash.GET_CLOSEST_VEHICLE_NODE_WITH_HEADING, hit.HitCoords.X, hit.HitCoords.Y, hit.HitCoords.Z, playerCarPos, playerCarHeading, 1, 3.0f, 0);
+
+                    if (playerCarPos.GetResult<Vector3>().DistanceTo2D(new Vector3(x, y, 0)) > 260)
+                    {
+                        x += _random.Next(30, 150);
+                        y += _random.Next(30, 150);
+
+                        posCounter++;
+
+                        continue;
+                    }
+
+                    found = true;
+                    break;
+
+                } while (posCounter <= 6);
+            }
+
+            SSplayerCar.Position = playerCarPos.GetResult<Vector3>();
+            Function.Call(Hash.TASK_WARP_PED_INTO_VEHICLE, Game.Player.Character, SSplayerCar, -1);
+            SScarPosition = SSplayerCar.Position;
+            SScarHeading = playerCarHeading.GetResult<float>();
+
+            SSplayerCar.EngineRunning = true;
+
+            SScurrentMissionActive = 1;
+
+            Function.Call(Hash.SET_PED_COMPONENT_VARIATION, Game.Player.Character, 5, 0, 0, -1);
+
+            SSmissionZoneCenter = new Vector3(x, y, 0);
+
+            SSmissionBaseZoneBlip = Function.Call<Blip>(Hash.ADD_BLIP_FOR_RADIUS, SSmissionZoneCenter.X, SSmissionZoneCenter.Y, 0, SSmissionZoneScale);
+            SSmissionBaseZoneBlip.Alpha = 60;
+            SSmissionBaseZoneBlip.Color = (BlipColor)38;
+        }
+    }
+
+    private static void OnTick_GameGlobalEventDirector()
+    {// In-Game Director On Tick
+
+        if (SSmissionZoneCount < 3)
+        {
+            SSeventDirectorTimers[0] -= SSfpsMultiplier;
+            if (SSeventDirectorTimers[0] <= 0) //time out
+            {
+
+                if (SScurrentTeamID == 1)
+                {
+                    SScurrentTeamID = 2;
+                }
+                else if (SScurrentTeamID == 2)
+                {
+                    SScurrentTeamID = 1;
+                }
+
+                GameGlobalEnemyEvents(0);
+                SSeventDirectorTimers[0] = _random.Next(600, 2400);
+            }
+
+            SSeventDirectorTimers[1] -= SSfpsMultiplier;
+            if (SSeventDirectorTimers[1] <= 0)
+            {
+                SSeventDirectorTimers[1] = _random.Next(600, 1400);
+
+                if (SScurrentTeamID == 1)
+                {
+                    SScurrentTeamID = 2;
+                }
+                else if (SScurrentTeamID == 2)
+                {
+                    SScurrentTeamID = 1;
+                }
+
+                if (SSEnemyGroup.Count < SSmissionAmbientAILimit - 5)
+                {
+                    SSmissionSquadCenter = SSmissionZoneCenter.Around(SSmissionZoneScale * (float)_random.NextDouble());
+
+                    for (int i = 0; i < 5; i++)
+                    {
+                        GameGlobalNewHostileSpawner(true);
+                    }
+                }
+            }
+        }
+
+        SSeventDirectorTimers[2] -= SSfpsMultiplier;
+        switch (SSmissionZoneStep)
+        {
+            case 1:
+                if (SSeventDirectorTimers[2] < SSmissionDelayToNextZone)
+                {
+                    float f = 100f;
+
+                    switch (SSmissionZoneCount)
+                    {
+                        case 1:
+                            f = 140; SSmissionDelayToNextZone = 1200; break;
+                        case 2:
+                            f = 40; SSmissionDelayToNextZone = 600; break;
+                        case 3:
+                            f = 5; break;
+                    }
+
+                    SSmissionZoneStep = 2;
+                    SSmissionNextZoneBlip.Remove(); //time to remove 
+                    RaycastResult hit;
+                    do
+                    {
+                        hit = World.Raycast(SSmissionZoneCenter.Around(f) + new Vector3(0, 0, 1200), new Vector3(0, 0, -90), 99999, IntersectOptions.Map);
+                    }
+                    while (hit.HitCoords.Z < 1 || hit.HitCoords.Z - World.GetNextPositionOnStreet(hit.HitCoords).Z > 40);
+
+                    SSmissionNextZoneCenter = hit.HitCoords;
+
+                    SSmissionNextZoneBlip = Function.Call<Blip>(Hash.ADD_BLIP_FOR_RADIUS, SSmissionNextZoneCenter.X, SSmissionNextZoneCenter.Y, 0, f);
+                    SSmissionNextZoneBlip.Alpha = 60;
+                    SSmissionNextZoneBlip.Color = (BlipColor)4;
+
+                    GlobalPlaySound("NextZone");
+
+                    if (SSmissionZoneCount == 2)
+                    {
+                        break;
+                    }
+
+                }
+                else
+                {
+                    break;
+                }
+
+                break;
+
+
+
+            case 2:
+                GameGlobalDrawUIText(string.Format("NEXT ZONE IN {0} SECONDS..", (int)(SSeventDirectorTimers[2] / 60)), 0.5f, 0.07f, 0.7f, 0.7f, true, 4);
+
+                if (SSeventDirectorTimers[2] < 0) //Zone Move
+                {
+                    GlobalPlaySound("ScanEvasion");
+
+                    SSmissionZoneStep = 1;
+                    SSmissionZoneCount++;
+
+                    switch (SSmissionZoneCount)
+                    {
+                        case 2:
+                            {
+                                SSmissionZoneCreationDelay = 3000;
+                                SSmissionZoneScale = 140;
+                                break;
+                            }
+                        case 3:
+                            {
+                                SSmissionZoneCreationDelay = 1800;
+                                SSmissionZoneScale = 40;
+                                break;
+                            }
+                        case 4:
+                            {
+                                SSmissionZoneCreationDelay = 1000;
+                                SSmissionZoneScale = 5;
+                                SSmissionZoneStep = 3;
+                                SSmissionEndCounter = 300;
+                                break;
+                            }
+                    }
+                    SSeventDirectorTimers[2] = SSmissionZoneCreationDelay;
+
+                    SSmissionZoneCenter = SSmissionNextZoneCenter;
+                    SSmissionBaseZoneBlip.Remove();
+                    SSmissionBaseZoneBlip = Function.Call<Blip>(Hash.ADD_BLIP_FOR_RADIUS, SSmissionZoneCenter.X, SSmissionZoneCenter.Y, 0, SSmissionZoneScale);
+                    SSmissionBaseZoneBlip.Alpha = 60;
+                    SSmissionBaseZoneBlip.Color = (BlipColor)38;
+                    SSmissionNextZoneBlip.Alpha = 0;
+                }
+                break;
+
+            case 3:
+                World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(SSmissionZoneCenter.X, SSmissionZoneCenter.Y, Game.Player.Character.Position.Z - 2), new Vector3(0, 0, 0), new Vector3(0f, 0f, 0f), new Vector3(8.5f, 8.5f, 3), Color.FromArgb(200, 000, 160, 255));
+                World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(SSmissionZoneCenter.X, SSmissionZoneCenter.Y, Game.Player.Character.Position.Z - 2.001f), new Vector3(0, 0, 0), new Vector3(0f, 180f, 0f), new Vector3(8.5f, 8.5f, 3), Color.FromArgb(200, 000, 160, 255));
+                World.DrawLightWithRange(new Vector3(SSmissionZoneCenter.X, SSmissionZoneCenter.Y, Game.Player.Character.Position.Z), Color.FromArgb(255, 000, 050, 255), 8, 25);
+
+                if (Game.Player.Character.Position.DistanceTo2D(SSmissionZoneCenter) < 5)
+                {// We are in it
+                    SSmissionEndCounter -= SSfpsMultiplier;
+                    GameGlobalDrawUIText(string.Format("VICTORY IN {0} SECONDS..", (int)(SSmissionEndCounter / 60)), 0.5f, 0.07f, 1.2f, 1.2f, true, 4);
+
+                    if (SSmissionEndCounter <= 0)
+                    {
+                        GameGlobalEndGameUpdate(false);
+                        SSgameStatus = 3;
+                    }
+                }
+                break;
+
+        }
+
+        SSeventDirectorTimers[3] -= SSfpsMultiplier;
+        if (SSeventDirectorTimers[3] <= 0)
+        {
+            // Release empty vehicles
+            foreach (Vehicle veh in World.GetAllVehicles())
+            {
+                if (veh.PassengerCount == 0 && veh != SSplayerCar)
+                {
+                    veh.MarkAsNoLongerNeeded();
+                }
+            }
+
+            for (int i = 0; i < SSEnemyGroup.Count; i++)
+            {
+                if (SSEnemyGroup[i].Position.Z < 0)
+                {//fall positive guard...
+                    GameGlobalRelocateNPC(SSEnemyGroup[i]);
+                    continue;
+                }
+
+                if (!SSEnemyGroup[i].IsInRangeOf(Game.Player.Character.Position, 150) && !SSEnemyGroup[i].IsInRangeOf(SSmissionZoneCenter, SSmissionZoneScale) && !SSEnemyGroup[i].IsInVehicle() && !Function.Call<bool>(Hash.HAS_ENTITY_CLEAR_LOS_TO_ENTITY, Game.Player.Character, SSEnemyGroup[i], 17))
+                {// is npc further than 150/zone
+                    if (SSEnemyGroup[i].IsFleeing)
+                    {
+                        SSEnemyGroup[i].Kill();
+                        continue;
+                    }
+                    GameGlobalRelocateNPC(SSEnemyGroup[i]);
+                }
+            }
+
+            SSeventDirectorTimers[3] = 800;
+        }
+    }
+
+
+    private static void OnTick(object sender, EventArgs e)
+    {// Main On Tick Launcher
+
+        if (SSgameStatus != -1)
+        {
+            SSfpsMultiplier = 60f / Game.FPS;
+
+            Function.Call(Hash.DISPLAY_RADAR, true);
+            Function.Call(Hash.SET_PARKED_VEHICLE_DENSITY_MULTIPLIER_THIS_FRAME, 0f);
+            Function.Call(Hash.SET_VEHICLE_DENSITY_MULTIPLIER_THIS_FRAME, 0.1f);
+            Function.Call(Hash.SET_PED_DENSITY_MULTIPLIER_THIS_FRAME, 0f);
+            Function.Call(Hash.SET_RANDOM_VEHICLE_DENSITY_MULTIPLIER_THIS_FRAME, 0.1f);
+            Function.Call(Hash.SET_SCENARIO_PED_DENSITY_MULTIPLIER_THIS_FRAME, 0f, 0f);
+            Function.Call(Hash.SET_DISTANT_CARS_ENABLED, false);
+        }
+
+        switch (SSgameStatus)
+        {
+            case 0:
+                OnTick_Intro();
+                Function.Call(Hash.SET_PED_DENSITY_MULTIPLIER_THIS_FRAME, 0f);
+                break;
+
+            case 1:
+                OnTick_AgentUI();
+                Function.Call(Hash.SET_PED_DENSITY_MULTIPLIER_THIS_FRAME, 0f);
+                break;
+
+            case 2:
+                OnTick_Gameplay();
+                OnTick_GameGlobalWeaponConfig();
+                OnTick_GameGlobalEventDirector();
+                break;
+
+            case 3:
+                OnTick_GameGlobalWeaponConfig();
+                OnTick_Victory();
+                break;
+
+            case 4:
+                OnTick_GameGlobalWeaponConfig();
+                OnTick_Gameplay();
+                break;
+
+            case 10:
+                Function.Call(Hash.SET_PED_DENSITY_MULTIPLIER_THIS_FRAME, 0f);
+                OnTick_SplashUI();
+                break;
+            case -2:
+                OnTick_Intro2();
+                Function.Call(Hash.SET_PED_SUFFERS_CRITICAL_HITS, Game.Player.Character, false);
+                break;
+            case -3: //RESET# X-TIME OUT
+                OnTick_ResetGameplayDelay();
+                if (SSmissionTimeOutOfZone <= 0)
+                {
+                    Function.Call(Hash.SET_TEXT_COLOUR, 240, 0, 44, 255);
+                    GameGlobalDrawUIText("KILLED BY OUT OF ZONE TIMER", 0.5f, 0.1f, 1.5f, 1.5f, true, 4);
+                }
+                break;
+        }
+    }
+
+    private static void OnTick_AgentUI()
+    {// Agent UI Selector
+
+        Function.Call(Hash.HIDE_HUD_AND_RADAR_THIS_FRAME);
+
+        Function.Call(Hash.DRAW_RECT, 0.5f, 0.038f, 1.0f, 0.077f, 6, 6, 6, 255); //top border
+        Function.Call(Hash.DRAW_RECT, 0.5f, 0.982f, 1.0f, 0.037f, 6, 6, 6, 255);//bottom border
+
+        if (!SpecialInfoScreen)
+        {
+
+            UI.DrawTexture(@".\THEAETIK\ComplexControl\UI\tlog1.png", 0, 0, 40, new Point(0, 0), new PointF(0f, 0f), new Size(125, 54), 0.0f, Color.White);
+            UI.DrawTexture(@".\THEAETIK\ComplexControl\UI\tlog2.png", 0, 0, 40, new Point(1280, 720), new PointF(1f, 1f), new Size(20, 20), 0.0f, Color.White);
+            UI.DrawTexture(string.Format(@".\THEAETIK\ComplexControl\UI\selectiontab{0}.png", SScurrentSelection), 0, 0, 40, new Point(125, 0), new PointF(0f, 0f), new Size(253, 54), 0.0f, Color.White);
+
+            GameGlobalDrawUIText(Username, 0.896f, 0.015f, 0.75F, 0.75f, false, 4);
+
+            UI.DrawTexture(string.Format(@".\THEAETIK\ComplexControl\UI\R{0}.png", SSplayerCurrentRank), 0, 0, 40, new Point(1040, 0), new PointF(0f, 0f), new Size(104, 55), 0.0f, Color.White);
+
+            Function.Call(Hash.SET_TEXT_COLOUR, 2, 182, 255, 255);
+            GameGlobalDrawUIText(string.Format("{0}K", GlobalSave[1] / 1000), 0.726f, 0.024f, 0.4F, 0.4f, false, 4); //credits
+            Function.Call(Hash.SET_TEXT_COLOUR, 255, 204, 4, 255);
+            GameGlobalDrawUIText(string.Format("{0}", GlobalSave[3]), 0.792f, 0.024f, 0.4F, 0.4f, false, 4); //vp
+            Function.Call(Hash.DRAW_RECT, 0.755f, 0.039f, 0.117f, 0.038f, 255, 255, 255, 17); //topright
+
+            UI.DrawTexture(@".\THEAETIK\ComplexControl\UI\TopRightGuide.png", 0, 0, 40, new Point(891, 0), new PointF(0f, 0f), new Size(150, 55), 0.0f, Color.White);
+
+
+            UI.DrawTexture(string.Format(@".\THEAETIK\ComplexControl\UI\Sheets\CCLT_{0}.png", SSplayerCurrentLevelClass), 0, 0, 40, new Point(619, 0), new PointF(0f, 0f), new Size(173, 55), 0.0f, Color.White);
+
+            Function.Call(Hash.SET_TEXT_COLOUR, 255, 255, 255, 255);
+            GameGlobalDrawUIText(string.Format("{0}", SSplayerCurrentLevel), 0.624f, 0.015f, 0.9f, 0.9f, false, 4); //level
+            Function.Call(Hash.SET_TEXT_COLOUR, 255, 255, 255, 50);
+            GameGlobalDrawUIText("A GTAV MOD BY", 0.940f, 0.975f, 0.2F, 0.2f, false, 4);
+            Function.Call(Hash.SET_TEXT_COLOUR, 255, 255, 255, 100);
+            GameGlobalDrawUIText("SYVEVIO", 0.965f, 0.975f, 0.2F, 0.2f, false, 4);
+
+            if (SSsubMenuActive)
+            {// submenu open
+                switch (SScurrentSelection)
+                {
+                    case 1:
+                        {//Agent List
+                            OnTick_AgentInformationUI();
+                            break;
+                        }
+                    case 2:
+                        {
+                            OnTick_StatsInformationUI();
+                            break;
+                        }
+                    case 3:
+                        {
+                            OnTick_SettingsUI();
+                            break;
+                        }
+                    case 4:
+                        {
+                            OnTick_DataInformationUI();
+                            break;
+                        }
+                }
+            }
+            else
+            {
+                UI.DrawTexture(@".\THEAETIK\ComplexControl\UI\PressEnter.png", 0, 0, 40, new Point(1207, 673), new PointF(0.5f, 0.5f), new Size(130, 21), 0.0f, Color.White);
+            }
+
+        }
+        else
+        { // display agent information
+            Function.Call(Hash.DRAW_RECT, 0.5f, 0.5f, 1f, 1f, 16, 16, 16, 230);
+
+            switch (SScurrentAgentSelection)
+            {
                 case 1:
-                    if (SSL_SpecialsTime[1] > 0f)
-                        SSL_SpecialsTime[1] -= SSfpsMultiplier;
-
-                    break;
-
-                // Star Force
+                    {
+                        Spec01 = SSL_Spec1[1];
+                        Spec02 = SSL_Spec1[2];
+                        Spec03 = SSL_Spec1[3];
+                        break;
+                    }
                 case 2:
-                    if (starforce_available
-                        && SSplayerKillCount > 9)
                     {
-                        starforce_available = false;
-                        AirVehicleTimer = 3600f;
-
-                        MessageString = "STARFORCE";
-
-                        SSagentkitMessageTimer = AirVehicleTimer;
-                        SSagentkitMessageDuration = AirVehicleTimer;
-
-                        AirVehicleActive = true;
-
-                        Game.Player.Character.CanSwitchWeapons = true;
-
-                        Hydra = World.CreateVehicle(VehicleHash.Lazer,
-                            Game.Player.Character.Position
-                            - (Game.Player.Character.ForwardVector * 650)
-                            + new Vector3(0f, 0f, Game.Player.Character.Position.Z + 320));
-
-
-                        Hydra.LandingGear = VehicleLandingGear.Retracted;
-                        Hydra.Heading = Game.Player.Character.Heading;
-                        Hydra.IsInvincible = true;
-                        Hydra.PrimaryColor = SSplayerCarCPrimary;
-                        Hydra.SecondaryColor = SSplayerCarCSecondary;
-
-                        Function.Call(Hash.SET_PED_INTO_VEHICLE, Game.Player.Character, Hydra, -1);
-
-                        Hydra.LockStatus = VehicleLockStatus.StickPlayerInside;
-
-                        Hydra.EngineRunning = true;
-
-                        Function.Call(Hash._START_SCREEN_EFFECT, "DrugsMichaelAliensFightOut", 150, false);
-
-                        Hydra.Speed = 100f;
-
-                        Hydra.IsBulletProof = true;
-
-                        GlobalPlaySound("Titanglass");
-
-                        SoundAllowed = false;
-
-                        FlyingVehicleType = 1;
+                        Spec01 = SSL_Spec2[1];
+                        Spec02 = SSL_Spec2[2];
+                        Spec03 = SSL_Spec2[3];
+                        break;
                     }
-
-                    break;
-
-                // Matrix
                 case 3:
-                    if (SSL_SpecialsTime[3] > 0f)
                     {
-                        SSL_SpecialsTime[3] -= SSfpsMultiplier;
-
-                        if (SSL_SpecialsTime[3] > matrix_cooldown - matrix_duration)
-                        {
-                            World.DrawLightWithRange(Game.Player.Character.Position, Color.FromArgb(255, 255, 255, 255), 5f,
-                                20f);
-
-                            Function.Call(Hash.DRAW_MARKER, 28, Game.Player.Character.Position.X,
-                                Game.Player.Character.Position.Y, Game.Player.Character.Position.Z, 0f, 0f, 0f, 0f, 0f,
-                                0f, 0.9f, 0.9f, 0.9f, 255, 255, 255, 50, false, true, 2, false, false, false, false);
-
-                            for (int e = 0; e < SSEnemyGroup.Count; e++)
-                            {
-                                if (Function.Call<bool>(Hash.HAS_ENTITY_BEEN_DAMAGED_BY_ENTITY, Game.Player.Character,
-                                    SSEnemyGroup[e], true))
-                                {
-                                    Function.Call(Hash.CLEAR_ENTITY_LAST_DAMAGE_ENTITY, Game.Player.Character);
-
-                                    GlobalPlaySound("Notification2");
-                                    MessageString = "MATRIX";
-                                    amplifier_time = 600f;
-
-                                    SSagentkitMessageTimer = amplifier_time;
-                                    SSagentkitMessageDuration = amplifier_time;
-
-                                    SSL_SpecialsTime[3] = matrix_cooldown - 61f;
-                                }
-                            }
-                        }
+                        Spec01 = SSL_Spec3[1];
+                        Spec02 = SSL_Spec3[2];
+                        Spec03 = SSL_Spec3[3];
+                        break;
                     }
-
-                    break;
-
-                // Revival
                 case 4:
-                    if (SSL_SpecialsTime[4] > 0f)
-                        SSL_SpecialsTime[4] -= SSfpsMultiplier;
-
-                    if (Arrested != null
-                        && !Arrested.IsAlive)
                     {
-                        if (!AmpSpawned)
-                            GameGlobalAmplifierSpawn(Arrested.Position, 1);
-                        Arrested = null;
+                        Spec01 = SSL_Spec4[1];
+                        Spec02 = SSL_Spec4[2];
+                        Spec03 = SSL_Spec4[3];
+                        break;
                     }
-                    break;
-
-                // Radiant Field
                 case 5:
-                    if (SSL_SpecialsTime[5] > 0f)
                     {
-                        SSL_SpecialsTime[5] -= SSfpsMultiplier;
-
-                        if (SSL_SpecialsTime[5] > radiant_cooldown - 20f)
-                            Function.Call(Hash.DRAW_LIGHT_WITH_RANGE, Game.Player.Character.Position.X,
-                                Game.Player.Character.Position.Y, Game.Player.Character.Position.Z + 2f, 240, 250, 255,
-                                30f, 100f);
+                        Spec01 = SSL_Spec5[1];
+                        Spec02 = SSL_Spec5[2];
+                        Spec03 = SSL_Spec5[3];
+                        break;
                     }
-
-                    break;
-
-                // Tactical Delay
-                case 6:
-                    if (SSL_SpecialsTime[6] > 0f)
-                    {
-                        SSL_SpecialsTime[6] -= SSfpsMultiplier;
-
-                        if (SSL_SpecialsTime[6] > focus_cooldown - focus_duration)
-                            Game.TimeScale = .5f;
-                        else
-                            Game.TimeScale = 1.0f;
-                    }
-
-                    break;
-
-                // Ambush
-                case 8:
-                    if (SSL_SpecialsTime[8] > 0f)
-                        SSL_SpecialsTime[8] -= SSfpsMultiplier;
-
-                    if (Hazard != null)
-                    {
-                        if (ambush_duration <= 0f)
-                        {
-                            World.DrawLightWithRange(Hazard.Position, Color.FromArgb(255, 255, 10, 10), 1f, 30f);
-
-                            if (!SSenemyGroupEmpty)
-                            {
-                                for (int f = 0; f < SSEnemyGroup.Count; f++)
-                                {
-                                    if (SSEnemyGroup[f].IsInRangeOf(Hazard.Position, 6f))
-                                    {
-                                        World.AddOwnedExplosion(Game.Player.Character, Hazard.Position,
-                                            ExplosionType.Tanker, 15f,
-                                            .2f);
-
-                                        if (Game.Player.Character.Position.DistanceTo(Hazard.Position) > 30)
-                                        {
-                                            SSkillStreakTimer = 300f;
-                                            SSkillStreakCounter++;
-                                        }
-
-                                        Hazard.Delete();
-                                        Hazard = null;
-                                        break;
-                                    }
-                                }
-                            }
-                        }
-                        else
-                        {
-                            ambush_duration -= SSfpsMultiplier;
-                            if (ambush_duration < 60f)
-                            {
-                                GlobalPlaySound("PloyArmed");
-                                ambush_duration = 0f;
-                            }
-                        }
-                    }
-
-                    break;
-
-                //Pip Boy
-                case 9:
-                    if (!SSenemyGroupEmpty)
-                    {
-                        for (int h = 0; h < SSEnemyGroup.Count; h++)
-                        {
-                            if (SSEnemyGroup[h].CurrentBlip.Color == BlipColor.Orange3)
-                            {
-                                var p = UI.WorldToScreen(SSEnemyGroup[h].Position + new Vector3(0f, 0f, .5f));
-                                UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\icon_elite.png", h, h, 40, p,
-                                    new PointF(.5f, .5f),
-                                    new Size(40, 40), 0, Color.White);
-                            }
-                        }
-                    }
-
-                    break;
-
-                // Rend
-                case 10:
-                    if (SSL_SpecialsTime[10] > 0f)
-                        SSL_SpecialsTime[10] -= SSfpsMultiplier;
-
-                    break;
-
-                // Haywire
-                case 11:
-                    if (SSL_SpecialsTime[11] > 0f)
-                    {
-                        SSL_SpecialsTime[11] -= SSfpsMultiplier;
-
-                        if (haywire_explosioncountdown > 0f)
-                        {
-                            haywire_explosioncountdown -= SSfpsMultiplier;
-
-                            if (haywire_explosioncountdown <= 0f)
-                            {
-                                World.AddOwnedExplosion(Game.Player.Character, HaywireVeh.Position,
-                                    ExplosionType.Rocket, 2f, .5f);
-                                HaywireVeh.IsPersistent = false;
-                            }
-                        }
-                    }
-
-                    break;
-
-                // Tactikal Intimidation
-                case 12:
-                    if (SSL_SpecialsTime[12] > 0f)
-                    {
-                        SSL_SpecialsTime[12] -= SSfpsMultiplier;
-
-                        if (SSL_SpecialsTime[12] > tactikal_cooldown - tactikal_duration)
-                        {
-                            GameGlobalActiveStatus("TACTIKAL ACTIVE", SSL_Specials[c]);
-
-                            for (int g = 0; g < SSEnemyGroup.Count; g++)
-                            {
-                                if (Function.Call<bool>(Hash.HAS_ENTITY_BEEN_DAMAGED_BY_ENTITY, Game.Player.Character,
-                                                    SSEnemyGroup[g],
-                                                    true))
-                                {
-                                    Function.Call(Hash.CLEAR_ENTITY_LAST_DAMAGE_ENTITY, Game.Player.Character);
-
-                                    GameGlobalAIReactAndFlee(SSEnemyGroup[g]);
-                                    GlobalPlaySound("Hand2Hand");
-                                }
-                            }
-                        }
-                    }
-
-                    break;
-
-                // Plasma Catapult
-                case 13:
-                    if (SSL_SpecialsTime[13] > 0f)
-                        SSL_SpecialsTime[13] -= SSfpsMultiplier;
-
-                    break;
-
-                // Twin Link
-                case 14:
-                    if (SSL_SpecialsTime[14] > 0f)
-                    {
-                        SSL_SpecialsTime[14] -= SSfpsMultiplier;
-                        if (SSL_SpecialsTime[14] > live_cooldown - live_duration)
-                            OnTick_RevealAllEnemies();
-                    }
-
-                    break;
-
-                // Zeus
-                case 15:
-                    if (SSL_SpecialsTime[15] > 0f)
-                        SSL_SpecialsTime[15] -= SSfpsMultiplier;
-
-                    break;
-
-                // BOAT MAP
-                case 17:
-
-                    if (SSL_SpecialsTime[17] > 0f)
-                        SSL_SpecialsTime[17] -= SSfpsMultiplier;
-
-                    break;
-
-                // Shatter
-                case 18:
-                    if (SSL_SpecialsTime[18] > 0f)
-                        SSL_SpecialsTime[18] -= SSfpsMultiplier;
-
-                    if (!SSenemyGroupEmpty)
-                        for (int k = 0; k < SSEnemyGroup.Count; k++)
-                        {
-                            if (SSEnemyGroup[k].Health == 1)
-                            {
-                                Function.Call(Hash.DRAW_LIGHT_WITH_RANGE, SSEnemyGroup[k].Position.X, SSEnemyGroup[k].Position.Y,
-                                    SSEnemyGroup[k].Position.Z + 1f, 255, 0, 0, 3.0f, 40f);
-                                var p = UI.WorldToScreen(SSEnemyGroup[k].Position + new Vector3(0f, 0f, .5f));
-                                UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\icon_shatter.png", k, k, 40, p,
-                                    new PointF(.5f, .5f),
-                                    new Size(20, 20), 0, Color.White);
-                            }
-                        }
-
-                    break;
-
-                // DESCEND MAP
-                case 19:
-                    if (SSL_SpecialsTime[19] > 0f)
-                        SSL_SpecialsTime[19] -= SSfpsMultiplier;
-
-
-                    break;
-
-                // HYSTERIA
-                case 20:
-                    if (SSL_SpecialsTime[20] > 0f)
-                        SSL_SpecialsTime[20] -= SSfpsMultiplier;
-
-                    break;
-
-                // PROPHET
-                case 21:
-
-                    if (!SSenemyGroupEmpty)
-                        for (int k = 0; k < SSEnemyGroup.Count; k++)
-                        {
-                            if (SSEnemyGroup[k].Position.DistanceTo2D(Game.Player.Character.Position) < 40f)
-                            {
-                                var p = UI.WorldToScreen(SSEnemyGroup[k].Position + new Vector3(0f, 0f, .4f));
-                                UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\icon_pointer.png", k, k, 40, p,
-                                    new PointF(.5f, 1f),
-                                    new Size(35, 35), 0, Color.White);
-                            }
-                        }
-                    break;
-
-                // Liquidate
-                case 22:
-                    if (SSL_SpecialsTime[22] > 0f)
-                        SSL_SpecialsTime[22] -= SSfpsMultiplier;
-
-                    break;
-
-                // Enduring EXECUTION
-                case 23:
-
-                    if (SSL_SpecialsTime[23] > 0f)
-                        SSL_SpecialsTime[23] -= SSfpsMultiplier;
-
-                    break;
-
-                // Traffic
-                case 24:
-                    if (SSL_SpecialsTime[24] > 0f)
-                        SSL_SpecialsTime[24] -= SSfpsMultiplier;
-
-
-                    break;
-
-                // Tox-1 Recon Device
-                case 25:
-                    if (SSL_SpecialsTime[25] > 0f)
-                        SSL_SpecialsTime[25] -= SSfpsMultiplier;
-
-                    break;
-
-                case 26:
-                    if (SSL_SpecialsTime[26] > 0f)
-                        SSL_SpecialsTime[26] -= SSfpsMultiplier;
-
-                    break;
-
-                // CARD KEY
-                case 27:
-                    if (SSL_SpecialsTime[27] > 0f)
-                        SSL_SpecialsTime[27] -= SSfpsMultiplier;
-
-                    break;
-
-                // Fortuna
-                case 28:
-                    if (SSL_SpecialsTime[28] > 0f)
-                    {
-                        SSL_SpecialsTime[28] -= SSfpsMultiplier;
-
-                        if (shield_active)
-                        {
-                            if (SSL_SpecialsTime[28] > shield_cooldown - shield_duration)
-                            {
-                                Game.Player.Character.IsInvincible = true;
-                                Game.Player.Character.ClearBloodDamage();
-                                Function.Call(Hash.DRAW_MARKER, 28, Game.Player.Character.Position.X,
-                                    Game.Player.Character.Position.Y, Game.Player.Character.Position.Z, 0f, 0f, 0f, 0f,
-                                    0f, 0f, 1f, 1f, 1f, 31, 176, 255, 100, false,
-                                    true, 2, false, false, false, false);
-                                Function.Call(Hash.DRAW_LIGHT_WITH_RANGE, Game.Player.Character.Position.X,
-                                    Game.Player.Character.Position.Y, Game.Player.Character.Position.Z + 1, 0, 20, 255,
-                                    3.0f,
-                                    25f);
-                            }
-                            else
-                            {
-                                Game.Player.Character.IsInvincible = false;
-                                shield_active = false;
-                            }
-                        }
-                    }
-
-                    break;
-
-                // Nocturnal EXECUTION
-                case 29:
-                    if (SSL_SpecialsTime[29] > 0f)
-                        SSL_SpecialsTime[29] -= SSfpsMultiplier;
-
-                    break;
-
-                // Hydra
-                case 31:
-                    if (SSL_SpecialsTime[31] > 0f)
-                        SSL_SpecialsTime[31] -= SSfpsMultiplier;
-
-                    break;
-
-                // Brutality
-                case 32:
-                    if (SSL_SpecialsTime[32] > 0f)
-                        SSL_SpecialsTime[32] -= SSfpsMultiplier;
-
-                    break;
-
-                // Harbinger
-                case 33:
-                    if (SSL_SpecialsTime[33] > 0f)
-                        SSL_SpecialsTime[33] -= SSfpsMultiplier;
-
-                    break;
-
-                // Braced
-                case 34:
-                    if (SSL_SpecialsTime[34] > 0f)
-                        SSL_SpecialsTime[34] -= SSfpsMultiplier;
-
-                    break;
-
-                // Terrain VISION
-                case 35:
-
-                    if (SSL_SpecialsTime[35] > 0f)
-                        SSL_SpecialsTime[35] -= SSfpsMultiplier;
-
-                    break;
-
-                // Pyromance
-                case 39:
-                    if (Game.Player.Character.Health < 70)
-                        Game.Player.SetFireAmmoThisFrame();
-
-                    break;
-
-                // Gatecrasher
-                case 40:
-                    if (gatecrasher_available
-                        && SSplayerKillCount > 24)
-                    {
-                        gatecrasher_available = false;
-                        AirVehicleTimer = 1800f;
-
-                        MessageString = "GATECRASHER";
-
-                        SSagentkitMessageTimer = AirVehicleTimer;
-                        SSagentkitMessageDuration = AirVehicleTimer;
-
-                        AirVehicleActive = true;
-
-                        Game.Player.Character.CanSwitchWeapons = true;
-
-                        Havok = World.CreateVehicle(new Model(-1435527158),
-                            World.GetNextPositionOnStreet(Game.Player.Character.Position));
-
-                        Havok.IsBulletProof = true;
-                        Havok.Heading = Game.Player.Character.Heading;
-                        Havok.IsInvincible = true;
-                        Havok.PrimaryColor = SSplayerCarCPrimary;
-                        Havok.SecondaryColor = SSplayerCarCSecondary;
-
-                        Havok.EngineRunning = true;
-
-                        Function.Call(Hash._START_SCREEN_EFFECT, "DrugsMichaelAliensFightOut", 250, false);
-
-                        Havok.Speed = 20f;
-
-                        Havok.IsBulletProof = true;
-
-                        GlobalPlaySound("Starforce");
-
-                        Game.Player.Character.Task.WarpIntoVehicle(Havok, VehicleSeat.Driver);
-                        Havok.LockStatus = VehicleLockStatus.StickPlayerInside;
-
-                        SoundAllowed = false;
-
-                        FlyingVehicleType = 2;
-                    }
-
-                    break;
-
-                // SCAVENGER
-                case 41:
-                    if (ScavengerATime > 0f)
-                    {
-                        if (ScavengerATime > 60f)
-                        {
-                            ScavengerATime -= SSfpsMultiplier;
-
-                            World.DrawLightWithRange(ScavengerArmour.Position, Color.FromArgb(255, 0, 45, 255), .8f,
-                                55f);
-
-                            var p = UI.WorldToScreen(ScavengerArmour.Position);
-                            UI.DrawTexture(".\\THEAETIK\\ComplexControl\\UI\\icon_scavenger.png", 1, 1, 40, p,
-                                new PointF(.5f, .5f),
-                                new Size(30, 30), 0, Color.White);
-
-                            if (!Game.Player.Character.IsSittingInVehicle()
-                                && ScavengerArmour.IsInRangeOf(Game.Player.Character.Position,
-                                    2f))
-                            {
-                                ScavengerArmour.Delete();
-                                ScavengerATime = 0f;
-                                Game.Player.Character.Armor += 50;
-                                GlobalPlaySound("Scavenger");
-                            }
-                        }
-                        else
-                        {
-                            ScavengerArmour.Delete();
-                            ScavengerATime = 0f;
-                        }
-                    }
-
-                    break;
-
-                // Hostile Distrust
-                case 42:
-                    if (SSL_SpecialsTime[42] > 0f)
-                        SSL_SpecialsTime[42] -= SSfpsMultiplier;
-
-                    break;
-
-                // DIASTOLE MAP
-                case 43:
-                    if (SSL_SpecialsTime[43] > 0f)
-                        SSL_SpecialsTime[43] -= SSfpsMultiplier;
-
-
-                    break;
-
-                // E-Nova
-                case 44:
-                    if (Game.Player.Character.IsSittingInVehicle(SSplayerCar))
-                    {
-                        if (!SSenemyGroupEmpty)
-                        {
-                            enova_delay -= SSfpsMultiplier;
-
-                            if (enova_delay <= 0f)
-                            {
-                                enova_delay = 420f;
-                                for (int p = 0; p < SSEnemyGroup.Count; p++)
-                                {
-                                    if (Function.Call<bool>(Hash.HAS_ENTITY_CLEAR_LOS_TO_ENTITY, SSplayerCar,
-                                                        SSEnemyGroup[p], 17) && !SSplayerCar.IsInRangeOf(
-                                            SSEnemyGroup[p].Position,
-                                            11f) && !SSEnemyGroup[p].IsInAir)
-                                    {
-                                        Function.Call(Hash.REQUEST_WEAPON_ASSET,
-                                            GetHash("VEHICLE_WEAPON_PLAYER_LAZER"), 31, 0);
-
-                                        while (!Function.Call<bool>(Hash.HAS_WEAPON_ASSET_LOADED,
-                                            GetHash("VEHICLE_WEAPON_PLAYER_LAZER")))
-                                        {
-                                            Script.Wait(0);
-                                        }
-
-                                        World.ShootBullet(ENova, SSEnemyGroup[p].Position, Game.Player.Character,
-                                            (WeaponHash) GetHash("VEHICLE_WEAPON_PLAYER_LAZER"), 0, 400f);
-
-                                        GameGlobalStartPTFX("E-Nova");
-                                        GlobalPlaySound("Enova");
-                                        break;
-                                    }
-                                }
-                            }
-                        }
-
-                        ENova = SSplayerCar.Position
-                                - (SSplayerCar.ForwardVector * 1.6f)
-                                + (SSplayerCar.UpVector * 1.5f)
-                                + (SSplayerCar.RightVector * 1.6f);
-
-                        Function.Call(Hash.DRAW_MARKER, 28, ENova.X, ENova.Y, ENova.Z, 0f, 0f, 0f, 0f, 0f, 0f,
-                            .15f, .15f, .15f, 0, 255, 255, 200, false,
-                            true,
-                            2, false, false, false, false);
-                        Function.Call(Hash.DRAW_MARKER, 28, ENova.X, ENova.Y, ENova.Z, 0f, 0f, 0f, 0f, 0f, 0f,
-                            .2f, .2f, .2f, 0, 255, 255, 100, false,
-                            true,
-                            2, false, false, false, false);
-                        Function.Call(Hash.DRAW_LIGHT_WITH_RANGE, ENova.X, ENova.Y, ENova.Z, 0, 255, 255, 2.0f,
-                            30f);
-                    }
-
-                    break;
-
-                // Prophet Shield
-                case 45:
-                    if (SSL_SpecialsTime[45] > 0f)
-                        SSL_SpecialsTime[45] -= SSfpsMultiplier;
-
-                    if (prophetShieldActive)
-                    {
-                        if (prophet_shieldtimer > 0f)
-                        {
-                            prophet_shieldtimer -= SSfpsMultiplier;
-                            Game.Player.Character.IsInvincible = true;
-                            Game.Player.Character.ClearBloodDamage();
-                            Function.Call(Hash.DRAW_MARKER, 28, Game.Player.Character.Position.X,
-                                Game.Player.Character.Position.Y, Game.Player.Character.Position.Z, 0f, 0f, 0f, 0f, 0f,
-                                0f, 1f, 1f, 1f, 31, 176, 255, 100, false, true, 2, false, false, false, false);
-                            Function.Call(Hash.DRAW_LIGHT_WITH_RANGE, Game.Player.Character.Position.X,
-                                Game.Player.Character.Position.Y, Game.Player.Character.Position.Z + 1, 0, 20, 255, 3.0f,
-                                25f);
-                        }
-                        else
-                        {
-                            prophetShieldActive = false;
-                            Game.Player.Character.IsInvincible = false;
-                            shield_active = false;
-                        }
-                    }
-
-                    break;
-
-                // COVERT MAP
-                case 46:
-                    if (SSL_SpecialsTime[46] > 0f)
-                        SSL_SpecialsTime[46] -= SSfpsMultiplier;
-
-                    break;
-
-                // ASTUTE MAP
-                case 47:
-                    if (SSL_SpecialsTime[47] > 0f)
-                        SSL_SpecialsTime[47] -= SSfpsMultiplier;
-
-                    break;
-
-                case 48:
-                    if (SSL_SpecialsTime[48] > 0f)
-                    {
-                        SSL_SpecialsTime[48] -= SSfpsMultiplier;
-
-                        if (shield_active)
-                        {
-                            if (SSL_SpecialsTime[48] > shield_cooldown - shield_duration)
-                            {
-                                Game.Player.Character.IsInvincible = true;
-                                Game.Player.Character.ClearBloodDamage();
-                                Function.Call(Hash.DRAW_MARKER, 28, Game.Player.Character.Position.X,
-                                    Game.Player.Character.Position.Y, Game.Player.Character.Position.Z, 0f, 0f, 0f, 0f,
-                                    0f, 0f, 1f, 1f, 1f, 31, 176, 255, 100, false,
-                                    true, 2, false, false, false, false);
-                                Function.Call(Hash.DRAW_LIGHT_WITH_RANGE, Game.Player.Character.Position.X,
-                                    Game.Player.Character.Position.Y, Game.Player.Character.Position.Z + 1, 0, 20, 255,
-                                    3.0f,
-                                    25f);
-                            }
-                            else
-                            {
-                                Game.Player.Character.IsInvincible = false;
-                                shield_active = false;
-                            }
-                        }
-                    }
-
-                    break;
-
-                // Cover ME
-                case 49:
-                    if (Game.Player.Character.IsInCover())
-                        Function.Call(Hash.SET_AI_WEAPON_DAMAGE_MODIFIER, .175f);
-                    else
-                        Function.Call(Hash.SET_AI_WEAPON_DAMAGE_MODIFIER, .35f);
-                    break;
-
-                // TEKPHOBIA
-                case 50:
-                    if (TEKPHOBIA_JustBlinked)
-                    {
-                        if (!SSenemyGroupEmpty)
-                            for (int q = 0; q < SSEnemyGroup.Count; q++)
-                            {
-                                if (Game.Player.Character.IsInRangeOf(SSEnemyGroup[q].Position, 5f))
-                                {
-                                    GameGlobalAIReactAndFlee(SSEnemyGroup[q]);
-                                }
-                            }
-
-                        TEKPHOBIA_JustBlinked = false;
-                    }
-
-                    break;
-
-                // Grounded Bomb Vest
-                case 51:
-                    if (SSL_SpecialsTime[51] > 0f)
-                        SSL_SpecialsTime[51] -= SSfpsMultiplier;
-
-                    break;
-
-                // Titanglass
-                case 52:
-                    if (SSL_SpecialsTime[52] > 0f)
-                        SSL_SpecialsTime[52] -= SSfpsMultiplier;
-
-                    break;
+            }
+            //special 1
+            UI.DrawTexture(string.Format(@".\THEAETIK\ComplexControl\UI\special{0}.png", Spec01), 1, 1, 40, new Point(441, 275), new PointF(0.5f, 0.5f), new Size(67, 57), 0.0f, Color.FromArgb(255, 255, 255, 255));
+            GameGlobalDrawUIText(SSL_SpecialDesc[Spec01], 0.379f, 0.356f, 0.6f, 0.6f, false, 4);
+
+            //special 2
+            UI.DrawTexture(string.Format(@".\THEAETIK\ComplexControl\UI\special{0}.png", Spec02), 2, 2, 40, new Point(441, 332), new PointF(0.5f, 0.5f), new Size(67, 57), 0.0f, Color.FromArgb(255, 255, 255, 255));
+            GameGlobalDrawUIText(SSL_SpecialDesc[Spec02], 0.379f, 0.435f, 0.6f, 0.6f, false, 4);
+
+            //special 3
+            UI.DrawTexture(string.Format(@".\THEAETIK\ComplexControl\UI\special{0}.png", Spec03), 3, 3, 40, new Point(441, 389), new PointF(0.5f, 0.5f), new Size(67, 57), 0.0f, Color.FromArgb(255, 255, 255, 255));
+            GameGlobalDrawUIText(SSL_SpecialDesc[Spec03], 0.379f, 0.514f, 0.6f, 0.6f, false, 4);
+        }
+
+        if (newversion_timer > 0)
+        {
+            newversion_timer -= SSfpsMultiplier;
+            if (newversion_timer < 60)
+            {
+                newversion_timer = -1;
+                if (OnlineVersion > CurrentVersion)
+                {
+                    UI.DrawTexture(@".\THEAETIK\ComplexControl\UI\NewUp.png", 28, 28, 12000, new Point(8, 60), new Size(219, 40), 0.0f, Color.White);
+                    GlobalPlaySound("Special");
+                    UI.Notify("NEW VERSION AVAILABLE!", true);
+                }
             }
         }
     }
