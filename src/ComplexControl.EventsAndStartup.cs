@@ -132,7 +132,7 @@ public partial class ComplexControl : Script {
                 GameGlobalNewHostileSpawner(false);
                 switch(_random.Next(1, 3)) {
                     case 1:CurrentVehicleHash = unchecked((VehicleHash)(-1660661558)); break;
-                    case 2:CurrentVehicleHash = (VehicleHash)745926877; break;
+                    case 2:CurrentVehicleHash = VehicleHash.Buzzard2; break;
                 }
                 Vehicle Cargobob4 = World.CreateVehicle(CurrentVehicleHash, Enemy.Position + (Enemy.UpVector*150));
                 Cargobob4.PrimaryColor = (VehicleColor)_random.Next(1, 161);

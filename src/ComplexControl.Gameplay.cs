@@ -40,22 +40,22 @@ public partial class ComplexControl : Script
         }
         //CurrentInfo
         UI.DrawTexture(@".\THEAETIK\ComplexControl\UI\elimscr.png", 1, 1, 40, new Point(1280, 0), new PointF(1f, 0f), new Size(149, 32), 0, Color.White);
-        Function.Call((Hash)0x3A618A217E5154F0, 0.937f, 0.026f, 0.127f, 0.038f, 35, 35, 35, 255);
-        Function.Call((Hash)0xBE6B23FFA53FB442, 227, 227, 227, 255);
+        Function.Call(Hash.DRAW_RECT, 0.937f, 0.026f, 0.127f, 0.038f, 35, 35, 35, 255);
+        Function.Call(Hash.SET_TEXT_COLOUR, 227, 227, 227, 255);
         GameGlobalDrawUIText(SSplayerKillCount.ToString(), 0.908f, 0.01f, 0.49f, 0.49f, false, 4);
-        Function.Call((Hash)0xBE6B23FFA53FB442, 0, 140, 198, 255);
+        Function.Call(Hash.SET_TEXT_COLOUR, 0, 140, 198, 255);
         GameGlobalDrawUIText(SScurrentScore.ToString(), 0.950f, 0.01f, 0.49f, 0.49f, false, 4);
         UI.DrawTexture(String.Format(@".\THEAETIK\ComplexControl\UI\Energy{0}.png", SSenergyChargesAvailable), 1, 1, 40, new Point(1157, 670), new PointF(0.5f, 0.5f), new Size(190, 14), 0, Color.White);
         if (GlobalSave[55]==2)
         {
-            Function.Call((Hash)0x3A618A217E5154F0, 0.0858f, 0.976f, 0.141f, 0.022f, 35, 35, 35, 255);
+            Function.Call(Hash.DRAW_RECT, 0.0858f, 0.976f, 0.141f, 0.022f, 35, 35, 35, 255);
         }
         if (SSmissionTimer != 0)
         { 
             int realTimeInSeconds = (int)SSmissionTimer / 60;
             if (realTimeInSeconds > 24)
             {
-                Function.Call((Hash)0xBE6B23FFA53FB442, 255, 255, 255, 255);
+                Function.Call(Hash.SET_TEXT_COLOUR, 255, 255, 255, 255);
             }
             else if (realTimeInSeconds > 10)
             {
@@ -64,7 +64,7 @@ public partial class ComplexControl : Script
                     timesecondchanged = realTimeInSeconds;
                     GlobalPlaySound("TimeWarning2");
                 }
-                Function.Call((Hash)0xBE6B23FFA53FB442, 255, 162, 000, 255);
+                Function.Call(Hash.SET_TEXT_COLOUR, 255, 162, 000, 255);
             }
             else
             {
@@ -73,7 +73,7 @@ public partial class ComplexControl : Script
                     timesecondchanged = realTimeInSeconds;
                     GlobalPlaySound("TimeWarning");
                 }
-                Function.Call((Hash)0xBE6B23FFA53FB442, 255, 000, 055, 255);
+                Function.Call(Hash.SET_TEXT_COLOUR, 255, 000, 055, 255);
             }
             GameGlobalDrawUIText(realTimeInSeconds.ToString(), 0.146f, 0.959f, 0.49f, 0.49f, true, 4);
         }
@@ -87,10 +87,10 @@ public partial class ComplexControl : Script
         if (SSagentkitMessageTimer > 0)
         {
             SSagentkitMessageTimer -= SSfpsMultiplier;
-            Function.Call((Hash)0xBE6B23FFA53FB442, 255, 255, 255, 255);
+            Function.Call(Hash.SET_TEXT_COLOUR, 255, 255, 255, 255);
             GameGlobalDrawUIText(MessageString, 0.5f, 0.905f, 0.34f, 0.34f, true, 4);
-            Function.Call((Hash)0x3A618A217E5154F0, 0.500, 0.910, 0.150, 0.015, 25, 25, 25, 255);
-            Function.Call((Hash)0x3A618A217E5154F0, 0.500, 0.910, 0.150 * (SSagentkitMessageTimer / SSagentkitMessageDuration), 0.015, 115, 25, 75, 255);
+            Function.Call(Hash.DRAW_RECT, 0.500, 0.910, 0.150, 0.015, 25, 25, 25, 255);
+            Function.Call(Hash.DRAW_RECT, 0.500, 0.910, 0.150 * (SSagentkitMessageTimer / SSagentkitMessageDuration), 0.015, 115, 25, 75, 255);
         }
         // KillStreak UI
         if (SSkillStreakCounter > 1)
@@ -101,7 +101,7 @@ public partial class ComplexControl : Script
         if (SSkillStreakGainsShowTime > 0)
         {
             SSkillStreakGainsShowTime -= SSfpsMultiplier;
-            Function.Call((Hash)0xBE6B23FFA53FB442, 0, 161, 255, 255);
+            Function.Call(Hash.SET_TEXT_COLOUR, 0, 161, 255, 255);
             GameGlobalDrawUIText(String.Format("+{0} CCP", SSkillStreakScoreGains), 0.593f, 0.485f, 0.4f, 0.4f, false, 4);
             GameGlobalDrawUIText("ELIM STREAK", 0.593f, 0.470f, 0.4f, 0.4f, false, 4);
         }
@@ -109,8 +109,8 @@ public partial class ComplexControl : Script
 
     private static void OnTick_SplashUI()
     {
-        Function.Call((Hash)0x719FF505F097FD20);
-        Function.Call((Hash)0x3A618A217E5154F0, 0.500, 0.500, 1.000, 1.000, 5, 5, 5, 180);
+        Function.Call(Hash.HIDE_HUD_AND_RADAR_THIS_FRAME);
+        Function.Call(Hash.DRAW_RECT, 0.500, 0.500, 1.000, 1.000, 5, 5, 5, 180);
         UI.DrawTexture(@".\THEAETIK\ComplexControl\UI\Sheets\Splash.png", 1, 1, 40, new Point(640, 360), new PointF(0.5f, 0.5f), new Size(671, 261), 0, Color.White);
     }
 
@@ -176,13 +176,13 @@ public partial class ComplexControl : Script
             {
                 if(FlyingVehicleType == 1)
                 {
-                    Function.Call((GTA.Native.Hash)0x8EEDA153AD141BA4, Game.Player, true);
+                    Function.Call(Hash.SET_EVERYONE_IGNORE_PLAYER, Game.Player, true);
                 }
                 if (AirVehicleTimer > 0)
                 {
                     AirVehicleTimer -= SSfpsMultiplier;
                     Game.Player.Character.CanSwitchWeapons = true;
-                    Function.Call((Hash)0xCE07B9F7817AADA3, Game.Player, 100.0f);
+                    Function.Call(Hash.SET_PLAYER_WEAPON_DAMAGE_MODIFIER, Game.Player, 100.0f);
                     Game.Player.SetExplosiveAmmoThisFrame();
                     OnTick_RevealAllEnemies();
                     UI.DrawTexture(@".\THEAETIK\ComplexControl\UI\jetnotif.png", 26, 26, 40, new Point(640, 680), new PointF(0.5f, 0.5f), new Size(186, 35), 0, Color.White);
@@ -267,7 +267,7 @@ public partial class ComplexControl : Script
             {
                 GlobalPlaySound("LowHP");
                 SShpAlarm = false;
-                Function.Call((Hash)0x2206BF9A37B7F724, "MinigameEndTrevor", 1500, false);
+                Function.Call(Hash._START_SCREEN_EFFECT, "MinigameEndTrevor", 1500, false);
             }
         }
         else if (Game.Player.Character.Health > 35)
@@ -279,11 +279,11 @@ public partial class ComplexControl : Script
             if (SSblinkIgnoreTime > 100)
             {
                 SSblinkIgnoreTime -= SSfpsMultiplier;
-                Function.Call((Hash)0x8EEDA153AD141BA4, Game.Player, true);
+                Function.Call(Hash.SET_EVERYONE_IGNORE_PLAYER, Game.Player, true);
             }
             else
             {
-                Function.Call((Hash)0x8EEDA153AD141BA4, Game.Player, false);
+                Function.Call(Hash.SET_EVERYONE_IGNORE_PLAYER, Game.Player, false);
                 SSblinkIgnoreTime = 0f;
             }
         }
@@ -335,12 +335,12 @@ public partial class ComplexControl : Script
         {
             if (!SSEnemyGroup[i].IsAlive)
             {
-                if (Function.Call<bool>((Hash)0xC86D67D52A707CF8, SSEnemyGroup[i], Game.Player.Character, true))
+                if (Function.Call<bool>(Hash.HAS_ENTITY_BEEN_DAMAGED_BY_ENTITY, SSEnemyGroup[i], Game.Player.Character, true))
                 {
                     SSplayerKillCount += 1;
                     SSkillStreakTimer = SSkillStreakBaseTime;
                     SSkillStreakCounter += 1;
-                    if ((int)SSEnemyGroup[i].Weapons.Current.Hash == -1312131151)
+                    if (SSEnemyGroup[i].Weapons.Current.Hash == WeaponHash.RPG)
                     {
                         if (AmpSpawned == false)
                         {
@@ -368,16 +368,16 @@ public partial class ComplexControl : Script
                     if (valor_available)
                     {
                         Game.Player.Character.Health += 20;
-                        Function.Call((Hash)0x2206BF9A37B7F724, "SwitchHUDFranklinOut", 150, false);
+                        Function.Call(Hash._START_SCREEN_EFFECT, "SwitchHUDFranklinOut", 150, false);
                     }
-                    if ((commando_available) && (Function.Call<bool>((Hash)0x2D343D2219CD027A, SSEnemyGroup[i], -1716189206, 0)))
+                    if ((commando_available) && (Function.Call<bool>((Hash)0x2D343D2219CD027A, SSEnemyGroup[i], (uint)WeaponHash.Knife, 0)))
                     {
                         GlobalPlaySound("Tesla");
                         SSkillStreakTimer = 300;
                         SSkillStreakCounter += 1;
                         GlobalSave[10] += 1;
                     }
-                    if ((shaman_available) && (Function.Call<bool>((Hash)0x2D343D2219CD027A, SSEnemyGroup[i], -853065399, 0)))
+                    if ((shaman_available) && (Function.Call<bool>((Hash)0x2D343D2219CD027A, SSEnemyGroup[i], (uint)WeaponHash.BattleAxe, 0)))
                     {
                         Ped[] FearGroup = World.GetNearbyPeds(SSEnemyGroup[i].Position, 30.0f);
                         for (int x = 0; x <= FearGroup.Length - 1; x += 1)
@@ -391,7 +391,7 @@ public partial class ComplexControl : Script
                         SSkillStreakCounter += 1;
                         GlobalSave[10] += 1;
                     }
-                    if ((prophet_available) && (Function.Call<bool>((Hash)0x2D343D2219CD027A, SSEnemyGroup[i], -1786099057, 0)))
+                    if ((prophet_available) && (Function.Call<bool>((Hash)0x2D343D2219CD027A, SSEnemyGroup[i], (uint)WeaponHash.Bat, 0)))
                     {
                         if (prophetShieldActive == false)
                         {
@@ -410,7 +410,7 @@ public partial class ComplexControl : Script
                     {
                         SSenergyChargesAvailable += 1;
                         GlobalPlaySound("Blinkhunter");
-                        Function.Call((Hash)0x2206BF9A37B7F724, "DrugsMichaelAliensFightOut", 50, false);
+                        Function.Call(Hash._START_SCREEN_EFFECT, "DrugsMichaelAliensFightOut", 50, false);
                     }
                     if ((AirVehicleActive) && (FlyingVehicleType == 1))
                     {
@@ -429,7 +429,7 @@ public partial class ComplexControl : Script
                             GameGlobalStartPTFX("TeleportVehicle");
                             SSplayerCar.Repair();
                             SSplayerCar.Speed += 10.0f;
-                            Function.Call((Hash)0x2206BF9A37B7F724, "DrugsMichaelAliensFightOut", 50, false);
+                            Function.Call(Hash._START_SCREEN_EFFECT, "DrugsMichaelAliensFightOut", 50, false);
                         }
                         SSkillStreakTimer = 180;
                         SSkillStreakCounter += 1;

@@ -25,7 +25,7 @@ public partial class ComplexControl : Script{
 					Function.Call(Hash.DO_SCREEN_FADE_OUT, 10);
 				
 				}
-				Function.Call((Hash)0xEFACC8AEF94430D5, 1000.0f);
+				Function.Call(Hash._TRANSITION_FROM_BLURRED, 1000.0f);
 				DoFade = false;
 				GlobalSwitch = 1;	
 				
@@ -235,7 +235,7 @@ public partial class ComplexControl : Script{
 					World.RenderingCamera = null;
 
 
-					Function.Call((Hash)0x2206BF9A37B7F724, "DrugsMichaelAliensFightOut", 250, false);
+					Function.Call(Hash._START_SCREEN_EFFECT, "DrugsMichaelAliensFightOut", 250, false);
 
 					GlobalSwitch = 0;
 					SSgameStatus = 2;
@@ -285,7 +285,7 @@ public partial class ComplexControl : Script{
 				SSendgameFade = SSmissionEndCounter - 120f;
 				
 				GTA.Game.Player.Character.IsInvincible = true;
-				Function.Call((Hash)0x2206BF9A37B7F724, "DrugsMichaelAliensFightOut", 1000, false);
+				Function.Call(Hash._START_SCREEN_EFFECT, "DrugsMichaelAliensFightOut", 1000, false);
 				
 				GameGlobalStartPTFX("Teleport");
 				GlobalPlaySound("MissionWin");
@@ -486,7 +486,7 @@ public partial class ComplexControl : Script{
 					
 						
 				if(SSmissionTimeOutOfZone == BaseTimeOutOfZone){
-					Function.Call((Hash)0x2206BF9A37B7F724, "MinigameEndTrevor", 1500, false);
+					Function.Call(Hash._START_SCREEN_EFFECT, "MinigameEndTrevor", 1500, false);
 					GlobalPlaySound("OutOfZone");
 				}
 				SSmissionTimeOutOfZone -= SSfpsMultiplier;

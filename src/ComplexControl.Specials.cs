@@ -84,7 +84,7 @@ public partial class ComplexControl : Script
                 {
                     if (GTA.Game.Player.Character.IsSittingInVehicle() == false)
                     {
-                        Function.Call((Hash)0xA72CD9CA74A5ECBA, GTA.Game.Player.Character);
+                        Function.Call(Hash.CLEAR_ENTITY_LAST_DAMAGE_ENTITY, GTA.Game.Player.Character);
                         SSL_SpecialsTime[3] = matrix_cooldown;
                         GlobalPlaySound("Tactikal");
                         SoundAllowed = false;
@@ -343,7 +343,7 @@ public partial class ComplexControl : Script
                 {
                     if (GTA.Game.Player.Character.IsSittingInVehicle() == false)
                     {
-                        Function.Call((Hash)0xA72CD9CA74A5ECBA, GTA.Game.Player.Character);
+                        Function.Call(Hash.CLEAR_ENTITY_LAST_DAMAGE_ENTITY, GTA.Game.Player.Character);
                         SSL_SpecialsTime[12] = tactikal_cooldown;
                         GlobalPlaySound("Tactikal");
                     }

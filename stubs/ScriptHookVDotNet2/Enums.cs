@@ -1,5 +1,5 @@
 // Stand-in for GTA V's ScriptHookVDotNet v2 scripting API (the game is not rebuilt): the enums the mod names.
-// Hash: members also called by number have the game's native hash; the rest are numbered.
+// Hash: some members carry the game's native hash, the rest are numbered.
 // WeaponHash, VehicleHash, PedHash: the game's joaat hash of the asset name.
 using System;
 
