@@ -80,23 +80,23 @@ public partial class ComplexControl : Script {
             }
             EnemyWeaponIndex = _random.Next(7, 17);
             GameGlobalNewHostileSpawner(false);SSEnemyGroupRoadkillDrivers.Add(Enemy);
-            Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, new InputArgument[] {Enemy, 3, false});
-            Function.Call(Hash.SET_PED_STEERS_AROUND_PEDS, new InputArgument[] {Enemy, false});
-            Function.Call(Hash.SET_PED_STEERS_AROUND_OBJECTS, new InputArgument[] {Enemy, false});
-            Function.Call(Hash.SET_DRIVER_ABILITY, new InputArgument[] {Enemy, 1f});
-            Function.Call(Hash.SET_DRIVER_AGGRESSIVENESS, new InputArgument[] {Enemy, 1f});
+            Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, Enemy, 3, false);
+            Function.Call(Hash.SET_PED_STEERS_AROUND_PEDS, Enemy, false);
+            Function.Call(Hash.SET_PED_STEERS_AROUND_OBJECTS, Enemy, false);
+            Function.Call(Hash.SET_DRIVER_ABILITY, Enemy, 1f);
+            Function.Call(Hash.SET_DRIVER_AGGRESSIVENESS, Enemy, 1f);
             Vehicle Shark1 = World.CreateVehicle(CurrentVehicleHash, Enemy.Position + (Enemy.UpVector*4));
             Shark1.PrimaryColor = (VehicleColor)_random.Next(1, 161);
             Shark1.SecondaryColor = (VehicleColor)_random.Next(1, 161);
             Shark1.IsSirenSilent = true;
             Shark1.EngineRunning = true;
-            Function.Call(Hash.SET_PED_INTO_VEHICLE, new InputArgument[] {Enemy, Shark1, -1});
+            Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Shark1, -1);
             Enemy.Task.FightAgainstHatedTargets(99999);
             Enemy.AlwaysKeepTask = true;
             Enemy.DrivingSpeed = 200;
             EnemyWeaponIndex = _random.Next(7, 17);
             GameGlobalNewHostileSpawner(false);
-            Function.Call(Hash.SET_PED_INTO_VEHICLE, new InputArgument[] {Enemy, Shark1, 0});
+            Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Shark1, 0);
             Enemy.Task.FightAgainstHatedTargets(99999);
             Enemy.AlwaysKeepTask = true;
             Enemy.DrivingSpeed = 200;
@@ -117,11 +117,11 @@ public partial class ComplexControl : Script {
                     Bike3.PrimaryColor = (VehicleColor)_random.Next(1, 161);
                     Bike3.SecondaryColor = (VehicleColor)_random.Next(1, 161);
                     Bike3.EngineRunning = true;
-                    Function.Call(Hash.SET_PED_INTO_VEHICLE, new InputArgument[] {Enemy, Bike3, -1});
+                    Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Bike3, -1);
                     Enemy.DrivingStyle = (DrivingStyle)537133612;
                     Enemy.Task.FightAgainstHatedTargets(99999);
                     Enemy.AlwaysKeepTask = true;
-                    Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, new InputArgument[] {Enemy, 3, false});
+                    Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, Enemy, 3, false);
                     Enemy.CanBeKnockedOffBike = true;
                     Enemy.DrivingSpeed = 200;
                 }
@@ -138,27 +138,27 @@ public partial class ComplexControl : Script {
                 Cargobob4.PrimaryColor = (VehicleColor)_random.Next(1, 161);
                 Cargobob4.SecondaryColor = (VehicleColor)_random.Next(1, 161);
                 Cargobob4.EngineRunning = true;
-                Function.Call(Hash.SET_PED_INTO_VEHICLE, new InputArgument[] {Enemy, Cargobob4, -1});
+                Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Cargobob4, -1);
                 Enemy.Task.FightAgainstHatedTargets(99999);
                 Enemy.AlwaysKeepTask = true;
-                Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, new InputArgument[] {Enemy, 3, false});
+                Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, Enemy, 3, false);
                 EnemyWeaponIndex = 15;
                 GameGlobalNewHostileSpawner(false);
                 {
-                    Function.Call(Hash.SET_PED_INTO_VEHICLE, new InputArgument[] {Enemy, Cargobob4, 1});
+                    Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Cargobob4, 1);
                     Enemy.Task.FightAgainstHatedTargets(99999);
                     Enemy.AlwaysKeepTask = true;
                     Enemy.Accuracy = 32;
-                    Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, new InputArgument[] {Enemy, 3, false});
+                    Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, Enemy, 3, false);
                 }
                 EnemyWeaponIndex = 15;
                 GameGlobalNewHostileSpawner(false);
                 {
-                    Function.Call(Hash.SET_PED_INTO_VEHICLE, new InputArgument[] {Enemy, Cargobob4, 2});
+                    Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Cargobob4, 2);
                     Enemy.Task.FightAgainstHatedTargets(99999);
                     Enemy.AlwaysKeepTask = true;
                     Enemy.Accuracy = 32;
-                    Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, new InputArgument[] {Enemy, 3, false});
+                    Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, Enemy, 3, false);
                 }
             }
             break;
@@ -326,24 +326,24 @@ public partial class ComplexControl : Script {
         Game.Player.Character.CanSufferCriticalHits = false;
         Game.Player.Character.IsFireProof = true;
         Game.Player.Character.RelationshipGroup = GetHash("PLAYER");
-        Function.Call(Hash.SET_PLAYER_MELEE_WEAPON_DAMAGE_MODIFIER, new InputArgument[] {Game.Player, 10f});
-        Function.Call(unchecked((Hash)(-49618997800714841L)), new InputArgument[] {});
-        Function.Call(Hash.SET_PLAYER_MAX_ARMOUR, new InputArgument[] {Game.Player, 75});
-        Function.Call((Hash)1738039364168966433L, new InputArgument[] {false});
-        Function.Call(unchecked((Hash)(-3141920062164735980L)), new InputArgument[] {Game.Player, true});
-        Function.Call(Hash.SET_MAX_WANTED_LEVEL, new InputArgument[] {0});
-        Function.Call(Hash.CLEAR_PLAYER_WANTED_LEVEL, new InputArgument[] {Game.Player});
-        Function.Call((Hash)1326417132894082308L, new InputArgument[] {false});
-        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, new InputArgument[] {1, GetHash("SHARK"), GetHash("SHARK")});
-        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, new InputArgument[] {1, GetHash("COUGAR"), GetHash("COUGAR")});
-        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, new InputArgument[] {1, GetHash("PLAYER"), GetHash("PLAYER")});
-        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, new InputArgument[] {1, GetHash("PLAYER"), GetHash("COP")});
-        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, new InputArgument[] {5, GetHash("SHARK"), GetHash("PLAYER")});
-        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, new InputArgument[] {5, GetHash("SHARK"), GetHash("COUGAR")});
-        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, new InputArgument[] {5, GetHash("COUGAR"), GetHash("SHARK")});
-        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, new InputArgument[] {5, GetHash("COUGAR"), GetHash("SHARK")});
-        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, new InputArgument[] {5, GetHash("PLAYER"), GetHash("COUGAR")});
-        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, new InputArgument[] {5, GetHash("PLAYER"), GetHash("SHARK")});
+        Function.Call(Hash.SET_PLAYER_MELEE_WEAPON_DAMAGE_MODIFIER, Game.Player, 10f);
+        Function.Call(unchecked((Hash)(-49618997800714841L)));
+        Function.Call(Hash.SET_PLAYER_MAX_ARMOUR, Game.Player, 75);
+        Function.Call((Hash)1738039364168966433L, false);
+        Function.Call(unchecked((Hash)(-3141920062164735980L)), Game.Player, true);
+        Function.Call(Hash.SET_MAX_WANTED_LEVEL, 0);
+        Function.Call(Hash.CLEAR_PLAYER_WANTED_LEVEL, Game.Player);
+        Function.Call((Hash)1326417132894082308L, false);
+        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, 1, GetHash("SHARK"), GetHash("SHARK"));
+        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, 1, GetHash("COUGAR"), GetHash("COUGAR"));
+        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, 1, GetHash("PLAYER"), GetHash("PLAYER"));
+        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, 1, GetHash("PLAYER"), GetHash("COP"));
+        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, 5, GetHash("SHARK"), GetHash("PLAYER"));
+        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, 5, GetHash("SHARK"), GetHash("COUGAR"));
+        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, 5, GetHash("COUGAR"), GetHash("SHARK"));
+        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, 5, GetHash("COUGAR"), GetHash("SHARK"));
+        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, 5, GetHash("PLAYER"), GetHash("COUGAR"));
+        Function.Call(Hash.SET_RELATIONSHIP_BETWEEN_GROUPS, 5, GetHash("PLAYER"), GetHash("SHARK"));
     }
     private static void GlobalUIWakeup() { //UI FOLDERS
         SoundFileLocation = Path.GetFullPath(@".\THEAETIK\ComplexControl\Sounds\");

@@ -524,7 +524,7 @@ public partial class ComplexControl : Script
 				{
 					SSgameStatus = 1;
 					GlobalPlaySound("Elim1");
-					GTA.Native.Function.Call(GTA.Native.Hash._TRANSITION_FROM_BLURRED, new InputArgument[]{1000});
+					Function.Call(Hash._TRANSITION_FROM_BLURRED, 1000);
 				}
 				break;
 		}
