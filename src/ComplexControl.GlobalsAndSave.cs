@@ -451,9 +451,9 @@ using GTA.Native;
 			}
 			
 
-			GlobalSave[1] += (Convert.ToInt32(SScurrentScore) + SSrankScoreGains);
-			GlobalSave[2] += (Convert.ToInt32(SScurrentScore) + SSrankScoreGains);
-			GlobalSave[4] += Convert.ToInt32(SScurrentScore) + SSrankScoreGains;
+			GlobalSave[1] += SScurrentScore + SSrankScoreGains;
+			GlobalSave[2] += SScurrentScore + SSrankScoreGains;
+			GlobalSave[4] += SScurrentScore + SSrankScoreGains;
 			
 			if(GlobalSave[4] > CCPtoNextMerit)
 			{

@@ -9,7 +9,6 @@ public partial class ComplexControl : Script
     // Status UI
     static void OnTick_AgentInformationUI()
     {
-        int bruh = 0;
         if(RoyalAvatarOwned == true && SScurrentAgentSelection == 5)
         {
             UI.DrawTexture(@".\THEAETIK\ComplexControl\UI\Sheets\s5P.png", 0, 0, 40, new Point(640, 710), new PointF(0.5f, 1.0f), new Size(279, 150));
@@ -77,17 +76,14 @@ public partial class ComplexControl : Script
             if(SScurrentAgentSelection == 5)
             {
                 GameGlobalDrawUIText("KILLS", 0.26f, 0.912f, 0.45f, 0.45f);
-                bruh = SSL_RAStats[0];
-                GameGlobalDrawUIText(bruh.ToString(), 0.324f, 0.912f, 0.45f, 0.45f);
+                GameGlobalDrawUIText(SSL_RAStats[0].ToString(), 0.324f, 0.912f, 0.45f, 0.45f);
                 GameGlobalDrawUIText("WINS", 0.26f, 0.931f, 0.45f, 0.45f);
-                bruh = SSL_RAStats[1];
-                GameGlobalDrawUIText(bruh.ToString(), 0.324f, 0.931f, 0.45f, 0.45f);
+                GameGlobalDrawUIText(SSL_RAStats[1].ToString(), 0.324f, 0.931f, 0.45f, 0.45f);
 
                 Function.Call(Hash.SET_TEXT_COLOUR, 0, 197, 177, 255);
                 GameGlobalDrawUIText("NETWORTH", 0.84f, 0.855f, 0.5f, 0.5f);
                 Function.Call(Hash.SET_TEXT_COLOUR, 0, 197, 177, 255);
-                bruh = SSL_RAStats[2];
-                GameGlobalDrawUIText(bruh.ToString(), 0.84f, 0.875f, 1.1f, 1.1f);
+                GameGlobalDrawUIText(SSL_RAStats[2].ToString(), 0.84f, 0.875f, 1.1f, 1.1f);
             }
         }
     }
@@ -111,7 +107,7 @@ public partial class ComplexControl : Script
         GameGlobalDrawUIText(GlobalSave[24].ToString(), 0.892f, 0.765f, 0.5f, 0.5f);
         GameGlobalDrawUIText(GlobalSave[2].ToString(), 0.03f, 0.151f, 1.5f, 1.5f);
         UI.DrawTexture(@".\THEAETIK\ComplexControl\UI\Sheets\Agents\Agent" + GlobalSave[18] + ".png", 1, 1, 40, new Point(1106, 168), new PointF(0.5f, 0.5f),  new Size(125, 125), 0f, Color.FromArgb(255, 255, 255, 255));
-        GameGlobalDrawUIText(SSL_LastNames[GlobalSave[15]].ToString() + " ''" + SSL_CodeNames[GlobalSave[16]].ToString() + " " + SSL_CodeNames[GlobalSave[17]].ToString() + "''", 0.654f, 0.185f, 0.5f, 0.5f);
+        GameGlobalDrawUIText(SSL_LastNames[GlobalSave[15]] + " ''" + SSL_CodeNames[GlobalSave[16]] + " " + SSL_CodeNames[GlobalSave[17]] + "''", 0.654f, 0.185f, 0.5f, 0.5f);
 
         // RA
         Function.Call(Hash.SET_TEXT_COLOUR, 0, 197, 177, 255);

@@ -546,8 +546,7 @@ public partial class ComplexControl : Script{
 
 			//Draw Health
 			Point _Screen = UI.WorldToScreen(GTA.Game.Player.Character.Position - GTA.Game.Player.Character.RightVector*0.5f + GTA.Game.Player.Character.UpVector * 0.4f);
-			_CurrentHealth = GTA.Game.Player.Character.Health.ToString() + "%";
-			GameGlobalDrawUIText(_CurrentHealth, _Screen.X / 1280f, _Screen.Y / 720f , 0.6f, 0.6f , true, 4);
+			GameGlobalDrawUIText(GTA.Game.Player.Character.Health.ToString() + "%", _Screen.X / 1280f, _Screen.Y / 720f , 0.6f, 0.6f , true, 4);
 		}
 		
 		//Remove Blood
@@ -578,14 +577,12 @@ public partial class ComplexControl : Script{
 					if(SSEnemyGroup[i].Position.DistanceTo2D(GTA.Game.Player.Character.Position) < 150){
 						if(SSEnemyGroup[i].IsSittingInVehicle() == false && SSEnemyGroup[i].IsRagdoll == false && SSEnemyGroup[i].IsInAir == false && SSEnemyGroup[i].IsClimbing == false && SSEnemyGroup[i].IsInCover() == false && SSEnemyGroup[i].IsReloading == false && SSEnemyGroup[i].IsFleeing == false && SSEnemyGroup[i].IsInCombat == true && SSEnemyGroup[i].Money != 1)
 						{
-							AnimDic = "skydive@parachute@";
-							AnimName = "land_roll";					
 							SSEnemyGroup[i].Task.ClearAllImmediately();	
 							SSEnemyGroup[i].Heading = _random.Next(0, 361);
 							
 							TaskSequence TaskRecovery = new TaskSequence();
 							
-							TaskRecovery.AddTask.PlayAnimation(AnimDic, AnimName, 20, -20, 800, AnimationFlags.Loop, 1f);					
+							TaskRecovery.AddTask.PlayAnimation("skydive@parachute@", "land_roll", 20, -20, 800, AnimationFlags.Loop, 1f);					
 							TaskRecovery.AddTask.FightAgainstHatedTargets(999999);
 							TaskRecovery.Close();
 							SSEnemyGroup[i].Task.PerformSequence(TaskRecovery);

@@ -238,7 +238,7 @@ public partial class ComplexControl : Script
                         if (rayresult.DitHitAnything)
                         {
                             Hazard = World.CreateProp("gr_prop_gr_pmine_01a", rayresult.HitCoords + new Vector3(0, 0, 0.5f), true, false);
-                            Hazard.Heading = (float)_random.Next(0, 360);
+                            Hazard.Heading = _random.Next(0, 360);
                             Hazard.ApplyForce(new Vector3(0, 0, 0), new Vector3(0, 0, 0), ForceType.MinForce);
                             SSL_SpecialsTime[8] = ambush_cooldown;
                             ambush_duration = 180.0f;
@@ -253,7 +253,7 @@ public partial class ComplexControl : Script
                     else
                     {
                         Hazard = World.CreateProp("gr_prop_gr_pmine_01a", SSplayerCar.Position - (SSplayerCar.ForwardVector * 2), true, false);
-                        Hazard.Heading = (float)_random.Next(0, 360);
+                        Hazard.Heading = _random.Next(0, 360);
                         Hazard.ApplyForce(new Vector3(0, 0, 0), new Vector3(0, 0, 0), ForceType.MinForce);
                         SSL_SpecialsTime[8] = ambush_cooldown;
                         ambush_duration = 180.0f;

@@ -16,13 +16,10 @@ public partial class ComplexControl : Script
     static VehicleHash SSvehicleCurrent;
     static Blip SSplayerCarBlip;
     static WeaponHash SScurrentEnemyWeaponHash;
-    static string _CurrentHealth;
     static Vector3 SShostileScanLOC;
     static float SScarHeading;
     static Vector3 SScarPosition;
     static string SelectedPropModelName;
-    static string AnimDic;
-    static string AnimName;
     static float SSbasehealthmultiplier;
     static Vector3 ENova;
     static Vector3 RecallLOC;
