@@ -85,22 +85,22 @@ public partial class ComplexControl : Script {
             Function.Call(Hash.SET_PED_STEERS_AROUND_OBJECTS, Enemy, false);
             Function.Call(Hash.SET_DRIVER_ABILITY, Enemy, 1f);
             Function.Call(Hash.SET_DRIVER_AGGRESSIVENESS, Enemy, 1f);
-            Vehicle Shark1 = World.CreateVehicle(CurrentVehicleHash, Enemy.Position + (Enemy.UpVector*4));
-            Shark1.PrimaryColor = (VehicleColor)_random.Next(1, 161);
-            Shark1.SecondaryColor = (VehicleColor)_random.Next(1, 161);
-            Shark1.IsSirenSilent = true;
-            Shark1.EngineRunning = true;
-            Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Shark1, -1);
+            Vehicle RattakCar = World.CreateVehicle(CurrentVehicleHash, Enemy.Position + (Enemy.UpVector*4));
+            RattakCar.PrimaryColor = (VehicleColor)_random.Next(1, 161);
+            RattakCar.SecondaryColor = (VehicleColor)_random.Next(1, 161);
+            RattakCar.IsSirenSilent = true;
+            RattakCar.EngineRunning = true;
+            Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, RattakCar, -1);
             Enemy.Task.FightAgainstHatedTargets(99999);
             Enemy.AlwaysKeepTask = true;
             Enemy.DrivingSpeed = 200;
             EnemyWeaponIndex = _random.Next(7, 17);
             GameGlobalNewHostileSpawner(false);
-            Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Shark1, 0);
+            Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, RattakCar, 0);
             Enemy.Task.FightAgainstHatedTargets(99999);
             Enemy.AlwaysKeepTask = true;
             Enemy.DrivingSpeed = 200;
-            Shark1.PlaceOnNextStreet();
+            RattakCar.PlaceOnNextStreet();
             break;
             case 7:
             case 8:
@@ -113,11 +113,11 @@ public partial class ComplexControl : Script {
                 EnemyWeaponIndex = _random.Next(1, 9);
                 GameGlobalNewHostileSpawner(false);
                 {
-                    Vehicle Bike3 = World.CreateVehicle(CurrentVehicleHash, Enemy.Position + (Enemy.UpVector*2));
-                    Bike3.PrimaryColor = (VehicleColor)_random.Next(1, 161);
-                    Bike3.SecondaryColor = (VehicleColor)_random.Next(1, 161);
-                    Bike3.EngineRunning = true;
-                    Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Bike3, -1);
+                    Vehicle Bike = World.CreateVehicle(CurrentVehicleHash, Enemy.Position + (Enemy.UpVector*2));
+                    Bike.PrimaryColor = (VehicleColor)_random.Next(1, 161);
+                    Bike.SecondaryColor = (VehicleColor)_random.Next(1, 161);
+                    Bike.EngineRunning = true;
+                    Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Bike, -1);
                     Enemy.DrivingStyle = (DrivingStyle)537133612;
                     Enemy.Task.FightAgainstHatedTargets(99999);
                     Enemy.AlwaysKeepTask = true;
@@ -134,18 +134,18 @@ public partial class ComplexControl : Script {
                     case 1:CurrentVehicleHash = unchecked((VehicleHash)(-1660661558)); break;
                     case 2:CurrentVehicleHash = VehicleHash.Buzzard2; break;
                 }
-                Vehicle Cargobob4 = World.CreateVehicle(CurrentVehicleHash, Enemy.Position + (Enemy.UpVector*150));
-                Cargobob4.PrimaryColor = (VehicleColor)_random.Next(1, 161);
-                Cargobob4.SecondaryColor = (VehicleColor)_random.Next(1, 161);
-                Cargobob4.EngineRunning = true;
-                Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Cargobob4, -1);
+                Vehicle MobHelicopter = World.CreateVehicle(CurrentVehicleHash, Enemy.Position + (Enemy.UpVector*150));
+                MobHelicopter.PrimaryColor = (VehicleColor)_random.Next(1, 161);
+                MobHelicopter.SecondaryColor = (VehicleColor)_random.Next(1, 161);
+                MobHelicopter.EngineRunning = true;
+                Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, MobHelicopter, -1);
                 Enemy.Task.FightAgainstHatedTargets(99999);
                 Enemy.AlwaysKeepTask = true;
                 Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, Enemy, 3, false);
                 EnemyWeaponIndex = 15;
                 GameGlobalNewHostileSpawner(false);
                 {
-                    Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Cargobob4, 1);
+                    Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, MobHelicopter, 1);
                     Enemy.Task.FightAgainstHatedTargets(99999);
                     Enemy.AlwaysKeepTask = true;
                     Enemy.Accuracy = 32;
@@ -154,7 +154,7 @@ public partial class ComplexControl : Script {
                 EnemyWeaponIndex = 15;
                 GameGlobalNewHostileSpawner(false);
                 {
-                    Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, Cargobob4, 2);
+                    Function.Call(Hash.SET_PED_INTO_VEHICLE, Enemy, MobHelicopter, 2);
                     Enemy.Task.FightAgainstHatedTargets(99999);
                     Enemy.AlwaysKeepTask = true;
                     Enemy.Accuracy = 32;
@@ -172,13 +172,13 @@ public partial class ComplexControl : Script {
             case 1:
                 {
                     Vector3 TreacherousGangStandLocation;
-                    RaycastResult WorldRay1;
+                    RaycastResult WorldRay;
                     do {
                         TreacherousGangStandLocation = SSmissionNextZoneCenter
                             .Around(SSmissionZoneScale * (float)_random.NextDouble());
-                        WorldRay1 = World.Raycast(new Vector3(TreacherousGangStandLocation.X, TreacherousGangStandLocation.Y, 1500), new Vector3(0, 0, -90),99999, IntersectOptions.Everything);
+                        WorldRay = World.Raycast(new Vector3(TreacherousGangStandLocation.X, TreacherousGangStandLocation.Y, 1500), new Vector3(0, 0, -90),99999, IntersectOptions.Everything);
                     } while(World
-                        .GetNextPositionOnStreet(WorldRay1.HitCoords).DistanceTo(Game.Player
+                        .GetNextPositionOnStreet(WorldRay.HitCoords).DistanceTo(Game.Player
                             .Character.Position) < 80);
                     switch(_random.Next(1, 6)) {
                         case 1:CurrentVehicleHash = unchecked((VehicleHash)(-376434238)); break;
@@ -188,10 +188,10 @@ public partial class ComplexControl : Script {
                         case 5:CurrentVehicleHash = unchecked((VehicleHash)(-2120700196)); break;
                     }
                     {
-                        Vehicle CCEventVehicle1 = World.CreateVehicle(CurrentVehicleHash, World.GetNextPositionOnStreet(WorldRay1.HitCoords));
-                        CCEventVehicle1.PrimaryColor = (VehicleColor)_random.Next(1, 161);
-                        CCEventVehicle1.SecondaryColor = (VehicleColor)_random.Next(1, 161);
-                        CCEventPED = CCEventVehicle1.CreatePedOnSeat(VehicleSeat.Driver, unchecked((PedHash)(-730659924)));
+                        Vehicle CCEventVehicle = World.CreateVehicle(CurrentVehicleHash, World.GetNextPositionOnStreet(WorldRay.HitCoords));
+                        CCEventVehicle.PrimaryColor = (VehicleColor)_random.Next(1, 161);
+                        CCEventVehicle.SecondaryColor = (VehicleColor)_random.Next(1, 161);
+                        CCEventPED = CCEventVehicle.CreatePedOnSeat(VehicleSeat.Driver, unchecked((PedHash)(-730659924)));
                         CCEventPED.Task.FleeFrom(Game.Player.Character);
                         UI.Notify("VIP SPAWNED");
                         CCEventPED.AddBlip();
@@ -245,25 +245,25 @@ public partial class ComplexControl : Script {
             GameGlobalVehicleList();
             GameGlobalSaveGameManagementOneShot();
             {
-                Model waint = new Model();
+                Model coverModel = new Model();
                 for(int i = 1; i < 13; i++) {
                     switch(i) {
-                        case 1:waint = "prop_barier_conc_02b"; break;
-                        case 2:waint = "prop_barier_conc_02c"; break;
-                        case 3:waint = "prop_jyard_block_01a"; break;
-                        case 4:waint = "prop_plas_barier_01a"; break;
-                        case 5:waint = "prop_mb_crate_01a"; break;
-                        case 6:waint = "prop_mb_crate_01a_set"; break;
-                        case 7:waint = "prop_mb_crate_01b"; break;
-                        case 8:waint = "gr_prop_gr_rsply_crate04a"; break;
-                        case 9:waint = "gr_prop_gr_rsply_crate04b"; break;
-                        case 10:waint = "prop_mb_cargo_02a"; break;
-                        case 11:waint = "prop_mb_cargo_03a"; break;
-                        case 12:waint = "prop_mb_cargo_04a"; break;
-                        case 13:waint = "prop_mb_cargo_04b"; break;
+                        case 1:coverModel = "prop_barier_conc_02b"; break;
+                        case 2:coverModel = "prop_barier_conc_02c"; break;
+                        case 3:coverModel = "prop_jyard_block_01a"; break;
+                        case 4:coverModel = "prop_plas_barier_01a"; break;
+                        case 5:coverModel = "prop_mb_crate_01a"; break;
+                        case 6:coverModel = "prop_mb_crate_01a_set"; break;
+                        case 7:coverModel = "prop_mb_crate_01b"; break;
+                        case 8:coverModel = "gr_prop_gr_rsply_crate04a"; break;
+                        case 9:coverModel = "gr_prop_gr_rsply_crate04b"; break;
+                        case 10:coverModel = "prop_mb_cargo_02a"; break;
+                        case 11:coverModel = "prop_mb_cargo_03a"; break;
+                        case 12:coverModel = "prop_mb_cargo_04a"; break;
+                        case 13:coverModel = "prop_mb_cargo_04b"; break;
                     };
-                    waint.Request(10);
-                    while(!waint.IsLoaded) Script.Wait(0);
+                    coverModel.Request(10);
+                    while(!coverModel.IsLoaded) Script.Wait(0);
                 }
             }
         }
@@ -307,11 +307,11 @@ public partial class ComplexControl : Script {
         if(GlobalSave[2] > GlobalSave[11]) {
             GlobalSave[11] = GlobalSave[2];
         }
-        using(StreamWriter satzPBSave = new StreamWriter(@".\THEAETIK\ComplexControl\UI\Titles\Image.jpg")) {
+        using(StreamWriter outputFile = new StreamWriter(@".\THEAETIK\ComplexControl\UI\Titles\Image.jpg")) {
             for(int i = 0; i < 100; i++) {
-                satzPBSave.WriteLine(GlobalSave[i]);
+                outputFile.WriteLine(GlobalSave[i]);
             }
-            satzPBSave.Close();
+            outputFile.Close();
         }
         SSL_SpecialsTime.Add(0);
         for(int i = 0; i < SStotalSpecialCount; i++) {

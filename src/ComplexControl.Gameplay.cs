@@ -152,7 +152,7 @@ public partial class ComplexControl : Script
             Function.Call((Hash)0x3EDCB0505123623B, Game.Player.Character, true, (int)WeaponPrimaryHash);
             Function.Call((Hash)0x3EDCB0505123623B, Game.Player.Character, true, (int)WeaponAuxiliaryHash);
             OnTick_ZoneRules();
-            OnTick_HeathRegenSystem();
+            OnTick_HealthRegenSystem();
             OnTick_GameGlobalSpecials();
             OnTick_BlinkAIIgnore();
             OnTick_UI();

@@ -209,36 +209,36 @@ private static void GameGlobalVehicleLibrary(int creationMode)
 		SSplayerCar.Delete();
 	}
 			
-	int resetBonnet = -1;
-	int preset1 = -1;
-	int resetFrontBumper = -1;
-	int preset2 = -1;
-	int preset3 = -1;
-	int getAgent = SSL_Vehicle[SScurrentAgentSelection];
+	int spoilerMod = -1;
+	int roofMod = -1;
+	int frontBumperMod = -1;
+	int rearBumperMod = -1;
+	int fenderMod = -1;
+	int agentVehicle = SSL_Vehicle[SScurrentAgentSelection];
 		
 	switch (SScurrentAgentSelection)
 		{
 			case 1:
-				if (SSL_Spec1.Contains(16)) { getAgent = 1000; }
+				if (SSL_Spec1.Contains(16)) { agentVehicle = 1000; }
 				break;
 				
 			case 2:
-				if (SSL_Spec2.Contains(16)) { getAgent = 1000; }
+				if (SSL_Spec2.Contains(16)) { agentVehicle = 1000; }
 				break;
 				
 			case 3:
-				if (SSL_Spec3.Contains(16)) { getAgent = 1000; }
+				if (SSL_Spec3.Contains(16)) { agentVehicle = 1000; }
 				break;
 				
 			case 4:
-				if (SSL_Spec4.Contains(16)) { getAgent = 1000; }
+				if (SSL_Spec4.Contains(16)) { agentVehicle = 1000; }
 				break;
 				
 			default:			
 				break;
 		}	
 		
-		switch (getAgent)
+		switch (agentVehicle)
 		{
 			case 1:
 			{
@@ -268,7 +268,7 @@ private static void GameGlobalVehicleLibrary(int creationMode)
 			case 6:
 			{
 				SSvehicleCurrent = unchecked((VehicleHash)(-1311154784));
-				resetBonnet = 0;
+				spoilerMod = 0;
 			}
 			break;
 			case 7:
@@ -279,7 +279,7 @@ private static void GameGlobalVehicleLibrary(int creationMode)
 			case 8:
 			{
 				SSvehicleCurrent = (VehicleHash)408192225;
-				resetBonnet = 1;
+				spoilerMod = 1;
 			}
 			break;
 			case 9:
@@ -290,49 +290,49 @@ private static void GameGlobalVehicleLibrary(int creationMode)
 			case 10:
 			{
 				SSvehicleCurrent = (VehicleHash)1987142870;
-				resetBonnet = 0;
+				spoilerMod = 0;
 			}
 			break;
 			case 11:
 			{
 				SSvehicleCurrent = unchecked((VehicleHash)(-1403128555));
-				resetBonnet = 2;
+				spoilerMod = 2;
 			}
 			break;
 			case 12:
 			{
 				SSvehicleCurrent = (VehicleHash)384071873;
-				preset1 = 0;
+				roofMod = 0;
 			}
 			break;
 			case 13:
 			{
 				SSvehicleCurrent = (VehicleHash)272929391;
-				preset1 = 0;
+				roofMod = 0;
 			}
 			break;
 			case 14:
 			{
 				SSvehicleCurrent = (VehicleHash)819197656;
-				resetBonnet = 0;
+				spoilerMod = 0;
 			}
 			break;
 			case 15:
 			{
 				SSvehicleCurrent = (VehicleHash)1093792632;
-				resetBonnet = 0;
+				spoilerMod = 0;
 			}	
 			break;
 			case 16:
 			{
 				SSvehicleCurrent = (VehicleHash)917809321;
-				resetFrontBumper = 4;
+				frontBumperMod = 4;
 			}
 			break;
 			case 17:
 			{
 				SSvehicleCurrent = unchecked((VehicleHash)(-1995326987));
-				resetFrontBumper = 4;
+				frontBumperMod = 4;
 			}
 			break;
 			case 18:
@@ -353,7 +353,7 @@ private static void GameGlobalVehicleLibrary(int creationMode)
 			case 21:
 			{
 				SSvehicleCurrent = (VehicleHash)1939284556;
-				preset1 = 0;
+				roofMod = 0;
 			}
 			break;
 			case 22:
@@ -404,8 +404,8 @@ private static void GameGlobalVehicleLibrary(int creationMode)
 			case 31:
 			{
 				SSvehicleCurrent = unchecked((VehicleHash)(-1297672541));
-				preset1 = 0;
-				preset3 = 0;
+				roofMod = 0;
+				fenderMod = 0;
 			}
 			break;
 			case 32:
@@ -580,19 +580,19 @@ private static void GameGlobalVehicleLibrary(int creationMode)
 		SSplayerCar.PearlescentColor = SSplayerCarCPrimary;
 		SSplayerCar.NumberPlate = SSL_LastNames[SSL_Name[SScurrentAgentSelection]];
 		SSplayerCar.ToggleMod(VehicleToggleMod.Turbo, true);
-		SSplayerCar.SetMod(VehicleMod.Fender, preset3, false);
+		SSplayerCar.SetMod(VehicleMod.Fender, fenderMod, false);
 		SSplayerCar.SetMod(VehicleMod.Frame, 0, false);
 		SSplayerCar.SetMod(VehicleMod.SideSkirt, 1, false);
 		SSplayerCar.SetMod(VehicleMod.Exhaust, -1, false);
-		SSplayerCar.SetMod(VehicleMod.Spoilers, resetBonnet, false);
+		SSplayerCar.SetMod(VehicleMod.Spoilers, spoilerMod, false);
 		SSplayerCar.SetMod(VehicleMod.Armor, 5, false);
 		SSplayerCar.SetMod(VehicleMod.Engine, 3, false);
 		SSplayerCar.SetMod(VehicleMod.Transmission, 3, false);
 		SSplayerCar.SetMod(VehicleMod.Suspension, 3, false);
 		SSplayerCar.SetMod(VehicleMod.Brakes, 3, false);
-		SSplayerCar.SetMod(VehicleMod.Roof, preset1, false);
-		SSplayerCar.SetMod(VehicleMod.FrontBumper, resetFrontBumper, false);
-		SSplayerCar.SetMod(VehicleMod.RearBumper, preset2, false);
+		SSplayerCar.SetMod(VehicleMod.Roof, roofMod, false);
+		SSplayerCar.SetMod(VehicleMod.FrontBumper, frontBumperMod, false);
+		SSplayerCar.SetMod(VehicleMod.RearBumper, rearBumperMod, false);
 		SSplayerCar.ToggleMod(VehicleToggleMod.XenonHeadlights, true);
 		SSplayerCar.WindowTint = VehicleWindowTint.PureBlack;
 		SSplayerCar.WheelType = VehicleWheelType.HighEnd;

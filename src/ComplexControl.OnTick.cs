@@ -504,7 +504,7 @@ public partial class ComplexControl : Script{
 		}
 	}
 	
-	private static void OnTick_HeathRegenSystem(){
+	private static void OnTick_HealthRegenSystem(){
 
 	
 		//Update Status

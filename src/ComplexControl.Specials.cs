@@ -1000,16 +1000,16 @@ public partial class ComplexControl : Script
                             {
                                 CreateCrate.Delete();
                             }
-                            Model p01 = new Model("prop_barier_conc_02b");
-                            p01.Request(10);
-                            while (!(p01.IsLoaded))
+                            Model coverModel = new Model("prop_barier_conc_02b");
+                            coverModel.Request(10);
+                            while (!(coverModel.IsLoaded))
                             {
                                 Script.Wait(0);
                             }
-                            CreateCrate = World.CreateProp(p01, rayresult.HitCoords, true, true);
+                            CreateCrate = World.CreateProp(coverModel, rayresult.HitCoords, true, true);
                             CreateCrate.Rotation = new Vector3(CreateCrate.Rotation.X, CreateCrate.Rotation.Y, GameplayCamera.Rotation.Z);
                             CreateCrate.ApplyForce(new Vector3(0, 0, 0));
-                            p01.MarkAsNoLongerNeeded();
+                            coverModel.MarkAsNoLongerNeeded();
                             GlobalPlaySound("Activationswitch");
                             SSL_SpecialsTime[35] = create_cooldown;
                         }

@@ -19,7 +19,7 @@ public partial class ComplexControl : Script
     static Vector3 SShostileScanLOC;
     static float SScarHeading;
     static Vector3 SScarPosition;
-    static string SelectedPropModelName;
+    static string SelectedVehicleModelName;
     static float SSbasehealthmultiplier;
     static Vector3 ENova;
     static Vector3 RecallLOC;
