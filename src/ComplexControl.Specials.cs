@@ -35,12 +35,12 @@ public partial class ComplexControl : Script
                 {
                     if (GTA.Game.Player.Character.IsSittingInVehicle() == false)
                     {
-                        RaycastResult rayresult2 = World.Raycast(GameplayCamera.Position, GameplayCamera.Direction, 120, IntersectOptions.Peds1, GTA.Game.Player.Character);
-                        if (rayresult2.DitHitEntity)
+                        RaycastResult rayresult = World.Raycast(GameplayCamera.Position, GameplayCamera.Direction, 120, IntersectOptions.Peds1, GTA.Game.Player.Character);
+                        if (rayresult.DitHitEntity)
                         {
-                            if (SSEnemyGroup.Contains((Ped)rayresult2.HitEntity))
+                            if (SSEnemyGroup.Contains((Ped)rayresult.HitEntity))
                             {
-                                Ped rayresultref = (Ped)rayresult2.HitEntity;
+                                Ped rayresultref = (Ped)rayresult.HitEntity;
                                 GTA.Game.Player.Character.Position = rayresultref.Position - (rayresultref.ForwardVector * 1.5f);
                                 GTA.Game.Player.Character.Heading = rayresultref.Heading;
                                 GTA.Game.Player.Character.Weapons.Give(WeaponHash.Knife, 1, true, true);
@@ -108,12 +108,12 @@ public partial class ComplexControl : Script
                     {
                         if (GTA.Game.Player.IsAiming)
                         {
-                            RaycastResult rayresult5 = World.Raycast(GameplayCamera.Position, GameplayCamera.Direction, 120, IntersectOptions.Peds1, GTA.Game.Player.Character);
-                            if (rayresult5.DitHitEntity)
+                            RaycastResult rayresult = World.Raycast(GameplayCamera.Position, GameplayCamera.Direction, 120, IntersectOptions.Peds1, GTA.Game.Player.Character);
+                            if (rayresult.DitHitEntity)
                             {
-                                if (SSEnemyGroup.Contains((Ped)rayresult5.HitEntity))
+                                if (SSEnemyGroup.Contains((Ped)rayresult.HitEntity))
                                 {
-                                    Arrested = (Ped)rayresult5.HitEntity;
+                                    Arrested = (Ped)rayresult.HitEntity;
                                     if (Arrested.IsInRangeOf(GTA.Game.Player.Character.Position, 10))
                                     {
                                         Arrested.Weapons.RemoveAll();
@@ -364,12 +364,12 @@ public partial class ComplexControl : Script
                 {
                     if (GTA.Game.Player.Character.IsSittingInVehicle() == false)
                     {
-                        RaycastResult rayresult8 = World.Raycast(GameplayCamera.Position, GameplayCamera.Direction, 120, IntersectOptions.Peds1, GTA.Game.Player.Character);
-                        if (rayresult8.DitHitEntity)
+                        RaycastResult rayresult = World.Raycast(GameplayCamera.Position, GameplayCamera.Direction, 120, IntersectOptions.Peds1, GTA.Game.Player.Character);
+                        if (rayresult.DitHitEntity)
                         {
-                            if (SSEnemyGroup.Contains((Ped)rayresult8.HitEntity))
+                            if (SSEnemyGroup.Contains((Ped)rayresult.HitEntity))
                             {
-                                Ped rayresultref = (Ped)rayresult8.HitEntity;
+                                Ped rayresultref = (Ped)rayresult.HitEntity;
                                 GTA.Game.Player.Character.Position = rayresultref.Position - (rayresultref.ForwardVector * 1.5f);
                                 GTA.Game.Player.Character.Heading = rayresultref.Heading;
                                 GTA.Game.Player.Character.Weapons.Give(WeaponHash.BattleAxe, 1, true, true);
@@ -596,20 +596,20 @@ public partial class ComplexControl : Script
                 {
                     if (GTA.Game.Player.Character.IsSittingInVehicle() == false)
                     {
-                        RaycastResult rayresult11 = World.Raycast(GTA.Game.Player.Character.Position + (GTA.Game.Player.Character.UpVector * 0.5f), GameplayCamera.Direction, 1000, IntersectOptions.Everything, GTA.Game.Player.Character);
-                        if (rayresult11.DitHitAnything)
+                        RaycastResult rayresult = World.Raycast(GTA.Game.Player.Character.Position + (GTA.Game.Player.Character.UpVector * 0.5f), GameplayCamera.Direction, 1000, IntersectOptions.Everything, GTA.Game.Player.Character);
+                        if (rayresult.DitHitAnything)
                         {
-                            if (rayresult11.HitCoords.DistanceTo(GTA.Game.Player.Character.Position) > 5)
+                            if (rayresult.HitCoords.DistanceTo(GTA.Game.Player.Character.Position) > 5)
                             {
                                 Function.Call(Hash.REQUEST_WEAPON_ASSET, GetHash("WEAPON_PASSENGER_ROCKET"), 31, 0);
                                 while (!Function.Call<bool>(Hash.HAS_WEAPON_ASSET_LOADED, GetHash("WEAPON_PASSENGER_ROCKET")))
                                 {
                                     Script.Wait(0);
                                 }
-                                World.ShootBullet(rayresult11.HitCoords.Around(20f) + new Vector3(0, 0, 100), rayresult11.HitCoords.Around(0.5f), GTA.Game.Player.Character, GetHash("WEAPON_PASSENGER_ROCKET"), 500);
+                                World.ShootBullet(rayresult.HitCoords.Around(20f) + new Vector3(0, 0, 100), rayresult.HitCoords.Around(0.5f), GTA.Game.Player.Character, GetHash("WEAPON_PASSENGER_ROCKET"), 500);
                                 SSL_SpecialsTime[20] = predator_cooldown;
                                 predatormarker_time = 170.0f;
-                                predatorLoc = rayresult11.HitCoords;
+                                predatorLoc = rayresult.HitCoords;
                                 GlobalPlaySound("Predator");
                             }
                             else
@@ -685,10 +685,10 @@ public partial class ComplexControl : Script
                 {
                     if (GTA.Game.Player.Character.IsSittingInVehicle() == false)
                     {
-                        RaycastResult rayresult12 = World.Raycast(GTA.Game.Player.Character.Position + (GTA.Game.Player.Character.UpVector * 0.5f), GameplayCamera.Direction, 1000, IntersectOptions.Everything, GTA.Game.Player.Character);
-                        if (rayresult12.DitHitAnything)
+                        RaycastResult rayresult = World.Raycast(GTA.Game.Player.Character.Position + (GTA.Game.Player.Character.UpVector * 0.5f), GameplayCamera.Direction, 1000, IntersectOptions.Everything, GTA.Game.Player.Character);
+                        if (rayresult.DitHitAnything)
                         {
-                            if (rayresult12.HitCoords.DistanceTo(GTA.Game.Player.Character.Position) > 10)
+                            if (rayresult.HitCoords.DistanceTo(GTA.Game.Player.Character.Position) > 10)
                             {
                                 for (int i = 0; i < 3; i++)
                                 {
@@ -697,9 +697,9 @@ public partial class ComplexControl : Script
                                     {
                                         Script.Wait(0);
                                     }
-                                    World.ShootBullet(rayresult12.HitCoords.Around(120f) + new Vector3(0, 0, 160), rayresult12.HitCoords.Around(6f), GTA.Game.Player.Character, GetHash("WEAPON_PASSENGER_ROCKET"), 500);
+                                    World.ShootBullet(rayresult.HitCoords.Around(120f) + new Vector3(0, 0, 160), rayresult.HitCoords.Around(6f), GTA.Game.Player.Character, GetHash("WEAPON_PASSENGER_ROCKET"), 500);
                                     predatormarker_time = 200.0f;
-                                    predatorLoc = rayresult12.HitCoords;
+                                    predatorLoc = rayresult.HitCoords;
                                 }
                                 SSL_SpecialsTime[25] = predatorII_cooldown;
                                 GlobalPlaySound("Predator2");
@@ -1072,12 +1072,12 @@ public partial class ComplexControl : Script
                 {
                     if (GTA.Game.Player.Character.IsSittingInVehicle() == false)
                     {
-                        RaycastResult rayresult9 = World.Raycast(GameplayCamera.Position, GameplayCamera.Direction, 120, IntersectOptions.Peds1, GTA.Game.Player.Character);
-                        if (rayresult9.DitHitEntity)
+                        RaycastResult rayresult = World.Raycast(GameplayCamera.Position, GameplayCamera.Direction, 120, IntersectOptions.Peds1, GTA.Game.Player.Character);
+                        if (rayresult.DitHitEntity)
                         {
-                            if (SSEnemyGroup.Contains((Ped)rayresult9.HitEntity))
+                            if (SSEnemyGroup.Contains((Ped)rayresult.HitEntity))
                             {
-                                Ped rayresultref = (Ped)rayresult9.HitEntity;
+                                Ped rayresultref = (Ped)rayresult.HitEntity;
                                 GTA.Game.Player.Character.Position = rayresultref.Position - (rayresultref.ForwardVector * 1.5f);
                                 GTA.Game.Player.Character.Heading = rayresultref.Heading;
                                 GTA.Game.Player.Character.Weapons.Give(WeaponHash.Bat, 1, true, true);
