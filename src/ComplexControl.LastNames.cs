@@ -9,7 +9,7 @@ using GTA.Native;
 
 public partial class ComplexControl : Script
 {
-    #region GTAO Complext Controle Last Name List
+    #region GTAO Complex Control Last Name List
     private static void GameGlobalLastNameList()
     {
         SSL_LastNames.InsertRange(SSL_LastNames.Count(),

@@ -177,7 +177,7 @@ private static void GameGlobalPreGameConfigs()
 	Game.Player.Character.Health = 200;
 }
 
-// ¢¢¢¢¢ WEATHER CONTROL
+// WEATHER CONTROL
 private static void GameGlobalWeatherControl()
 {
 	int rollTime = 0;
@@ -201,7 +201,7 @@ private static void GameGlobalWeatherControl()
 	Function.Call((Hash)0x643E26EA6E024D92, 0.0f);
 }
 
-//GAME CONTROL - LIBRARY AND VEHICLES (01)
+//GAME CONTROL - LIBRARY AND VEHICLES
 private static void GameGlobalVehicleLibrary(int creationMode)
 {
 	if (SSplayerCarExist == true)
