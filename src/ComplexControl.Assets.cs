@@ -9,7 +9,7 @@ public partial class ComplexControl : Script
 {
     private static void GlobalAssetsWakeup()
     {
-        for (int i = 1; (i < 78); i++)
+        for (int i = 1; i < 78; i++)
         {
             switch (i)
             {
@@ -102,7 +102,7 @@ public partial class ComplexControl : Script
             UI.ShowSubtitle("Complex Control - " + i + "/109 Assets Preloaded");
 
         }
-        for (int i = 78; (i < 110); i++)
+        for (int i = 78; i < 110; i++)
         {
             switch (i)
             {

@@ -180,8 +180,7 @@ private static void GameGlobalPreGameConfigs()
 // WEATHER CONTROL
 private static void GameGlobalWeatherControl()
 {
-	int rollTime = 0;
-	rollTime = _random.Next(7, 18);	
+	int rollTime = _random.Next(7, 18);	
 	Script.Wait(5);
 	Script.Wait(5);
 	switch (_random.Next(1, 9))
