@@ -230,13 +230,13 @@ public partial class ComplexControl : Script
                 {
                     if (GTA.Game.Player.Character.IsSittingInVehicle() == false)
                     {
-                        if (Hazard != null)
-                        {
-                            Hazard.Delete();
-                        }
                         RaycastResult rayresult = World.Raycast(GTA.Game.Player.Character.Position + (GTA.Game.Player.Character.UpVector * 0.5f), GameplayCamera.Direction, 12, IntersectOptions.Everything, GTA.Game.Player.Character);
                         if (rayresult.DitHitAnything)
                         {
+                            if (Hazard != null)
+                            {
+                                Hazard.Delete();
+                            }
                             Hazard = World.CreateProp("gr_prop_gr_pmine_01a", rayresult.HitCoords + new Vector3(0, 0, 0.5f), true, false);
                             Hazard.Heading = _random.Next(0, 360);
                             Hazard.ApplyForce(new Vector3(0, 0, 0), new Vector3(0, 0, 0), ForceType.MinForce);
@@ -308,7 +308,10 @@ public partial class ComplexControl : Script
                     {
                         RaycastResult rayresult = World.Raycast(GameplayCamera.Position, GameplayCamera.Direction, 500, IntersectOptions.Everything, GTA.Game.Player.Character);
                         HaywireVeh = null;
-                        HaywireVeh = World.GetClosestVehicle(rayresult.HitCoords, 5.0f);
+                        if (rayresult.DitHitAnything)
+                        {
+                            HaywireVeh = World.GetClosestVehicle(rayresult.HitCoords, 5.0f);
+                        }
                         if (HaywireVeh != null)
                         {
                             HaywireVeh.IsCollisionProof = false;

@@ -371,6 +371,22 @@ public class MissionTests
         game.Key(Keys.D1);
         game.Tick();
         Assert.True(TestGame.Shows("NO ENERGY AVAILABLE"));
+
+        game = Mission(8, 11, 27);   // Ambush (a mine), Haywire (a car aimed at)
+        game.Key(Keys.D1);           // from the car: a mine behind it
+        Prop mine = World.GetAllProps().Single(p => p.Model == new Model("gr_prop_gr_pmine_01a"));
+        Goto(Zone.Position);
+        TestGame.Field<System.Collections.Generic.List<float>>("SSL_SpecialsTime")[8] = 0;
+        game.Key(Keys.D1);           // at open ground: no mine, the laid one stays
+        game.Tick();
+        Assert.True(TestGame.Shows("POINT AT NEARBY SURFACE"));
+        Assert.True(mine.Exists());
+
+        Vehicle parked = World.CreateVehicle("adder", new Vector3(0, 0, 0));
+        game.Key(Keys.D2);           // at the sky: no car, not one at the map's origin either
+        game.Tick();
+        Assert.True(TestGame.Shows("NO VEHICLE TARGET"));
+        Assert.True(parked.IsDriveable);
     }
 
     [Fact]
