@@ -457,6 +457,7 @@ public partial class ComplexControl : Script
                 SSEnemyGroup[i].CurrentBlip.Remove();
                 SSEnemyGroup[i].MarkAsNoLongerNeeded();
                 SSEnemyGroup.RemoveAt(i);
+                i -= 1;
             }
         }
     }

@@ -247,6 +247,14 @@ public class MissionTests
         game.Tick(125);
         Assert.True(TestGame.Shows("+150 CCP"));
         Assert.Equal("550", Hud(ScoreX));
+
+        Ped[] squad = Hostiles.Where(h => !h.IsInVehicle()).ToArray();   // one shot, all dead in one frame
+        foreach (Ped hostile in squad) hostile.Position = Player.Position + Player.ForwardVector * 5;
+        Host.Fire();
+        int dead = squad.Count(h => !h.IsAlive);
+        Assert.True(dead > 1);
+        game.Tick(2);
+        Assert.Equal((2 + dead).ToString(), Hud(KillsX));
     }
 
     [Fact]
