@@ -40,8 +40,8 @@ static void GameGlobalPedAppearanceMP(bool isplayer, string CharacterGender, int
                 pedentity = Enemy;
             }
             
-             Function.Call(Hash.SET_PED_SEEING_RANGE, Enemy, 1.0f);
-             Function.Call(Hash.SET_PED_HEARING_RANGE, Enemy, 1.0f);
+             Function.Call(Hash.SET_PED_SEEING_RANGE, pedentity, 1.0f);
+             Function.Call(Hash.SET_PED_HEARING_RANGE, pedentity, 1.0f);
 
             SSplayerModel.MarkAsNoLongerNeeded();
 

@@ -150,7 +150,9 @@ public class StartTests
         Assert.Equal(second, Agent());
 
         Function.Call(Hash.SET_PLAYER_MODEL, Game.Player, 0);
-        Press(game, Keys.Space);
+        game.Key(Keys.Space);
+        Assert.Same(TestGame.Player, Recorder.Natives.Single(n => n.Key == Hash.SET_PED_SEEING_RANGE).Value[0]);
+        game.Tick(2);
         Assert.Contains(TestGame.Player.Model, new Model[] { PedHash.FreemodeMale01, PedHash.FreemodeFemale01 });
         Assert.Contains(World.GetActiveBlips(), b => b.Sprite == BlipSprite.PersonalVehicleCar && b.Name == second[0] + "'S VEHICLE");
         Assert.False(TestGame.ShowsTexture("PressTAB.png"));
