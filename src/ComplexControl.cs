@@ -140,7 +140,7 @@ public partial class ComplexControl : Script
             SSL_Spec3.Add(QIndex);
         }
 
-        SSL_Spec4.Add(10);
+        SSL_Spec4.Add(0);
         for (int i = 0; i < 3; i++)
         {
             Wait(10);

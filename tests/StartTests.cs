@@ -37,6 +37,14 @@ public class StartTests
         Assert.Equal(100, game.Save.Length);
         Assert.Equal("USER", File.ReadAllText(game.PathOf(@".\THEAETIK\ComplexControl\Username.txt")).Trim());
         Assert.Equal(6, TestGame.Field<System.Collections.Generic.List<int>>("SSL_Character").Count);
+
+        bool rolled = false;   // any special can fall to any agent: the fourth gets special 10 within 300 rolls
+        for (int i = 0; i < 300 && !rolled; i++)
+        {
+            new TestGame(game.Folder).Key(Keys.F10);
+            rolled = TestGame.Field<System.Collections.Generic.List<int>>("SSL_Spec4").Skip(1).Contains(10);
+        }
+        Assert.True(rolled);
     }
 
     [Fact]
