@@ -574,7 +574,6 @@ private static void GameGlobalVehicleLibrary(int creationMode)
 		SSplayerCar.TrimColor = SSplayerCarCSecondary;
 		SSplayerCar.DashboardColor = SSplayerCarCSecondary;
 		SSplayerCar.RimColor = SSplayerCarCSecondary;
-		SSplayerCar.SecondaryColor = SSplayerCarCSecondary;
 		SSplayerCar.DashboardColor = VehicleColor.MatteBlack;
 		SSplayerCar.PearlescentColor = SSplayerCarCPrimary;
 		SSplayerCar.NumberPlate = SSL_LastNames[SSL_Name[SScurrentAgentSelection]];

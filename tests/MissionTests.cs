@@ -25,8 +25,8 @@ public class MissionTests
     }
 
     // Image2.jpg: character, last name, code names, primary 1 (AssaultRifleMk2), auxiliary 1 (Pistol50), vehicle, specials, record.
-    static void WriteAvatar(TestGame game, int[] specials)
-        => File.WriteAllLines(game.PathOf(Avatar), new[] { 1, 1, 1, 2, 1, 1, 1 }.Concat(specials).Concat(new[] { 0, 0, 0 }).Select(i => i.ToString()));
+    static void WriteAvatar(TestGame game, int[] specials, int vehicle = 1)
+        => File.WriteAllLines(game.PathOf(Avatar), new[] { 1, 1, 1, 2, 1, 1, vehicle }.Concat(specials).Concat(new[] { 0, 0, 0 }).Select(i => i.ToString()));
 
     static int Status => TestGame.Field<int>("SSgameStatus");
 
@@ -419,5 +419,10 @@ public class MissionTests
         Assert.False(Player.CurrentVehicle.IsInvincible);
         Mission(27, 46, 44);
         Assert.True(Player.CurrentVehicle.IsInvincible);
+
+        var game = new TestGame();
+        WriteAvatar(game, new[] { 27, 46, 6 }, 31);   // a Jester: its secondary colour is matte black
+        game.StartMission();
+        Assert.Equal(VehicleColor.MatteBlack, Player.CurrentVehicle.SecondaryColor);
     }
 }
