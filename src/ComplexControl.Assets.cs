@@ -158,7 +158,7 @@ public partial class ComplexControl : Script
 
             request.Method = "HEAD";
 
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+            using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 using (WebClient wc = new WebClient())
