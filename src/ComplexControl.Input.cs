@@ -119,6 +119,7 @@ public partial class ComplexControl : Script
 							{
 								SSEnemyGroupRoadkillDrivers[i].Task.LeaveVehicle();
 								SSEnemyGroupRoadkillDrivers.Remove(SSEnemyGroupRoadkillDrivers[i]);
+								i--;
 							}
 						}
 					}

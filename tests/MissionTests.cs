@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using GTA;
@@ -424,5 +425,24 @@ public class MissionTests
         WriteAvatar(game, new[] { 27, 46, 6 }, 31);   // a Jester: its secondary colour is matte black
         game.StartMission();
         Assert.Equal(VehicleColor.MatteBlack, Player.CurrentVehicle.SecondaryColor);
+    }
+
+    [Fact]
+    public void ASlowRoadkillDriverNearbyLeavesItsCarAndTheNextStillRamsThePlayer()
+    {
+        var game = Mission();
+        var events = typeof(ComplexControl).GetMethod("GameGlobalEnemyEvents", BindingFlags.NonPublic | BindingFlags.Static);
+        events.Invoke(null, new object[] { 1 });   // the director's vehicle event, twice: two ramming cars
+        events.Invoke(null, new object[] { 1 });
+        var drivers = TestGame.Field<System.Collections.Generic.List<Ped>>("SSEnemyGroupRoadkillDrivers");
+        Ped slow = drivers[0], next = drivers[1];
+        slow.CurrentVehicle.Position = Player.Position + Player.ForwardVector * 20;
+        slow.CurrentVehicle.Speed = 0;
+        next.CurrentVehicle.Position = Player.Position + Player.ForwardVector * 8;
+        next.CurrentVehicle.Speed = 5;
+        game.Tick(10);   // one refresh
+        Assert.False(slow.IsInVehicle());
+        Assert.DoesNotContain(slow, drivers);
+        Assert.Equal(7, next.CurrentVehicle.Speed);
     }
 }
