@@ -113,7 +113,9 @@ public partial class ComplexControl : Script
         Function.Call(Hash.SET_TEXT_COLOUR, 0, 197, 177, 255);
 
         GameGlobalDrawUIText(GlobalSave[14].ToString() + " NETWORTH", 0.654f, 0.212f, 0.5f, 0.5f);
+        Function.Call(Hash.SET_TEXT_COLOUR, 0, 197, 177, 255);
         GameGlobalDrawUIText(GlobalSave[19].ToString() + " KILLS", 0.654f, 0.239f, 0.5f, 0.5f);
+        Function.Call(Hash.SET_TEXT_COLOUR, 0, 197, 177, 255);
         GameGlobalDrawUIText(GlobalSave[20].ToString() + " WINS", 0.654f, 0.266f, 0.5f, 0.5f);
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -232,6 +233,7 @@ public class StartTests
         Press(game, Keys.Space, Keys.D, Keys.Space);
         Assert.True(TestGame.Shows("ABBOTT ''Access Ace''"));
         Assert.True(TestGame.Shows("9000 NETWORTH") && TestGame.Shows("42 KILLS") && TestGame.Shows("3 WINS"));
+        Assert.All(new[] { "9000 NETWORTH", "42 KILLS", "3 WINS" }, s => Assert.Equal(Color.FromArgb(0, 197, 177), Recorder.Texts.Single(t => t.Text == s).Color));
         Assert.Equal("9000", game.Save[14]);
 
         var later = new TestGame(game.Folder);
